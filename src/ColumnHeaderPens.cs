@@ -1,0 +1,32 @@
+using System.Drawing;
+
+namespace quavono
+{
+   /// <summary>
+   /// Returns a new Pen on every access.
+   /// </summary>
+   public class ColumnHeaderPens
+   {
+      private ColumnHeaderColors _Colors;
+
+      public ColumnHeaderPens(ColumnHeaderColors aColumnHeaderColors)
+      {
+         _Colors = aColumnHeaderColors;
+      }
+
+      public Pen Separator
+      {
+         get { return new Pen(_Colors.Separator); }
+      }
+
+      public Pen HotSeparator
+      {
+         get { return new Pen(_Colors.HotSeparator); }
+      }
+
+      public Pen DisabledSeparator
+      {
+         get { return new Pen(_Colors.DisabledSeparator); }
+      }
+   }
+}

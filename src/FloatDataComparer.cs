@@ -1,0 +1,17 @@
+namespace quavono
+{
+	public class FloatDataComparer : DataComparer
+	{
+		/// <summary>
+		/// Boxed float only; NaN sorts before every other value.
+		/// </summary>
+		public override int Compare( object aObject1, object aObject2 )
+		{
+			float
+				lValue1 = (float) aObject1;
+			float
+				lValue2 = (float) aObject2;
+			return lValue1.CompareTo( lValue2 );
+		}
+	}
+} 

@@ -1,0 +1,8 @@
+    namespace quavono {
+        /// <summary>
+        /// Read-only access to the dragger object.
+        /// </summary>
+        public interface IDragger {
+            Dragger Dragger { get; }
+        }
+    }

@@ -1,0 +1,9 @@
+        namespace quavono {
+
+            /// <summary>
+            /// Read-only orientation of the divider.
+            /// </summary>
+            public interface IGetDividerOrientation {
+                DividerOrientation DividerOrientation { get; }
+            }
+        }

@@ -1,0 +1,8 @@
+    namespace quavono {
+        /// <summary>
+        /// Paints the given Windows Forms control.
+        /// </summary>
+        public interface IPaintControl {
+            void PaintControl(Control aControl);
+        }
+    }

@@ -1,0 +1,8 @@
+        namespace quavono {
+            /// <summary>
+            /// The popup this trigger opens.
+            /// </summary>
+            public interface IPopupTrigger {
+                Popup Popup { get; }    
+            }
+        }

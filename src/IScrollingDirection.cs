@@ -1,0 +1,8 @@
+        namespace quavono {
+            /// <summary>
+            /// Read-only scrolling direction.
+            /// </summary>
+            public interface IScrollingDirection {
+                ScrollingDirection ScrollingDirection { get; }
+            }
+        }

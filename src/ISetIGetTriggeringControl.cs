@@ -1,0 +1,9 @@
+    namespace quavono {
+
+        /// <summary>
+        /// Injects the triggering control provider after construction.
+        /// </summary>
+        public interface ISetIGetTriggeringControl {
+            void SetIGetTriggeringControl(IGetTriggeringControl aIGetTriggeringControl);
+        }
+    }

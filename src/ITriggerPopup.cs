@@ -1,0 +1,8 @@
+        namespace quavono {
+            /// <summary>
+            /// Fires the popup trigger.
+            /// </summary>
+            public interface ITriggerPopup {
+                void Trigger();
+            }
+        }

@@ -1,0 +1,8 @@
+        namespace quavono {
+            /// <summary>
+            /// Passes the two-way divider whose state changed.
+            /// </summary>
+            public interface ITwoWayDividerStateChanged {
+                void TwoWayDividerStateChanged(TwoWayDivider aTwoWayDivider);
+            }
+        }

@@ -1,0 +1,6 @@
+    namespace quavono {
+        /// <summary>
+        /// Carries no data; handlers must reread the images.
+        /// </summary>
+        public delegate void ImagesChangedDelegate();
+    }

@@ -1,0 +1,7 @@
+    namespace quavono {
+
+        /// <summary>
+        /// Passes the control that got the left mouse up.
+        /// </summary>
+        public delegate void LeftMouseUpDelegate(Control aControl);
+    }

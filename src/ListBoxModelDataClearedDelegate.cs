@@ -1,0 +1,7 @@
+    namespace quavono {
+
+        /// <summary>
+        /// Carries no data; every item was removed.
+        /// </summary>
+        public delegate void ListBoxModelDataClearedDelegate();
+    }

@@ -1,0 +1,8 @@
+    using System.Collections;
+
+    namespace quavono {
+        /// <summary>
+        /// Passes the rows that were removed.
+        /// </summary>
+        public delegate void ListBoxModelDataListRemovedDelegate(IList aRows);
+    }

@@ -1,0 +1,7 @@
+    namespace quavono {
+
+        /// <summary>
+        /// Passes the column that was added.
+        /// </summary>
+        public delegate void ListViewColumnAddedDelegate(ListViewColumn aColumn);
+    }

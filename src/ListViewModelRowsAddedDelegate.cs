@@ -1,0 +1,9 @@
+    using System.Collections;
+
+    namespace quavono {
+
+        /// <summary>
+        /// Passes the rows that were added.
+        /// </summary>
+        public delegate void ListViewModelRowsAddedDelegate(IList aRows);
+    }

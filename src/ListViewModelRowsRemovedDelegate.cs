@@ -1,0 +1,9 @@
+    using System.Collections;
+
+    namespace quavono {
+
+        /// <summary>
+        /// Passes the rows that were removed.
+        /// </summary>
+        public delegate void ListViewModelRowsRemovedDelegate(IList aRows);
+    }

@@ -1,0 +1,7 @@
+    namespace quavono {
+
+        /// <summary>
+        /// Passes all value changes together in one collection.
+        /// </summary>
+        public delegate void ListViewModelValuesChangedDelegate(MatrixValueChangeCollection aValueChanges);
+    }

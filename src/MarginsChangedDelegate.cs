@@ -1,0 +1,6 @@
+    namespace quavono {
+        /// <summary>
+        /// Passes the margins that changed.
+        /// </summary>
+        public delegate void MarginsChangedDelegate(Margins aMargins);
+    }

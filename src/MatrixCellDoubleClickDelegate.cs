@@ -1,0 +1,6 @@
+        namespace quavono {
+            /// <summary>
+            /// Passes the double-clicked cell.
+            /// </summary>
+            public delegate void MatrixCellDoubleClickDelegate(MatrixCell aMatrixCell);
+        }

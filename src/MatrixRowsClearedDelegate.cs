@@ -1,0 +1,6 @@
+        namespace quavono {
+            /// <summary>
+            /// Carries no data; every row was removed.
+            /// </summary>
+            public delegate void MatrixRowsClearedDelegate();
+        }

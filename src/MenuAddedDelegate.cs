@@ -1,0 +1,6 @@
+    namespace quavono {
+        /// <summary>
+        /// Passes the menu that was added.
+        /// </summary>
+        public delegate void MenuAddedDelegate(Menu aMenu);
+    }

@@ -1,0 +1,6 @@
+    namespace quavono {
+        /// <summary>
+        /// Raised before the menu is shown.
+        /// </summary>
+        public delegate void MenuBeforeDisplayedDelegate(Menu aMenu);
+    }

@@ -1,0 +1,7 @@
+    namespace quavono {
+
+        /// <summary>
+        /// Passes the selected item.
+        /// </summary>
+        public delegate void MenuItemSelectedDelegate(MenuItem aMenuItem);
+    }

@@ -1,0 +1,7 @@
+    namespace quavono {
+
+        /// <summary>
+        /// Passes the item whose menu is to be shown.
+        /// </summary>
+        public delegate void MenuItemShowMenuDelegate(MenuItem aMenuItem);
+    }

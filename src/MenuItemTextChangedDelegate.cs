@@ -1,0 +1,6 @@
+    namespace quavono {
+        /// <summary>
+        /// Passes the item whose text changed.
+        /// </summary>
+        public delegate void MenuItemTextChangedDelegate(MenuItem aMenuItem);
+    }

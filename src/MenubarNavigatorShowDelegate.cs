@@ -1,0 +1,6 @@
+    namespace quavono {
+        /// <summary>
+        /// Carries no data; raised when the navigator shows.
+        /// </summary>
+        public delegate void MenubarNavigatorShowDelegate();
+    }

@@ -1,0 +1,20 @@
+using System.Drawing;
+
+namespace quavono
+{
+	/// <summary>
+	/// Fixed metallic theme colours for cells; hot border equals the normal border.
+	/// </summary>
+	public class MetallicXPThemeContainerCellColors : ContainerCellColors
+	{
+		public MetallicXPThemeContainerCellColors()
+		{			
+			Fill = Color.FromArgb(0xe5, 0xe4, 0xe8);
+			Border = Color.FromArgb(0xa9, 0xab, 0xb5);
+			HotFill = Color.FromArgb(0xc7, 0xc7, 0xca);
+			HotBorder = Color.FromArgb(0xa9, 0xab, 0xb5);
+			DisabledFill = Color.FromArgb(0xe5, 0xe4, 0xe8);
+			DisabledBorder = Color.FromArgb(0xa9, 0xab, 0xb5);
+		}
+	}
+}

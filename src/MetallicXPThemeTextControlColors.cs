@@ -1,0 +1,17 @@
+namespace quavono
+{
+	using System.Drawing;
+
+	/// <summary>
+	/// Black text in both normal and hot states, muted grey when disabled.
+	/// </summary>
+	public class MetallicXPThemeTextControlColors : TextControlColors
+	{
+		public MetallicXPThemeTextControlColors() : base()
+		{
+			Text = Color.Black;
+			DisabledText = Color.FromArgb(197, 194, 184);
+			HotText = Color.Black;
+		}
+	}
+}

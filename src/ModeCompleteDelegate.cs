@@ -1,0 +1,6 @@
+    namespace quavono {
+        /// <summary>
+        /// Carries no data; raised when the mode finishes.
+        /// </summary>
+        public delegate void ModeCompleteDelegate();
+    }

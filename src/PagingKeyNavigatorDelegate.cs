@@ -1,0 +1,7 @@
+    namespace quavono {
+
+        /// <summary>
+        /// Carries no data.
+        /// </summary>
+        public delegate void PagingKeyNavigatorDelegate();
+    }

@@ -1,0 +1,6 @@
+    namespace quavono {
+        /// <summary>
+        /// Passes the popup before the hide blast.
+        /// </summary>
+        public delegate void PopupBeforeHideBlastDelegate(Popup aPopup);
+    }

@@ -1,0 +1,6 @@
+    namespace quavono {
+        /// <summary>
+        /// Passes the shadow, not the popup.
+        /// </summary>
+        public delegate void PopupBeforeShadowDeparentedDelegate(PopupShadow aPopupShadow);
+    }

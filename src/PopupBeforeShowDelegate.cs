@@ -1,0 +1,7 @@
+    namespace quavono {
+
+        /// <summary>
+        /// Passes the popup before it shows.
+        /// </summary>
+        public delegate void PopupBeforeShowDelegate(Popup aPopup);
+    }

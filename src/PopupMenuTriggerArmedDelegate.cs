@@ -1,0 +1,6 @@
+    namespace quavono {
+        /// <summary>
+        /// Passes the armed trigger.
+        /// </summary>
+        public delegate void PopupMenuTriggerArmedDelegate(PopupMenuTrigger aTrigger);
+    }

@@ -1,0 +1,6 @@
+    namespace quavono {
+        /// <summary>
+        /// Passes the sizer that was selected.
+        /// </summary>
+        public delegate void PositiveAtomSizerSelectedDelegate(PositiveAtomSizer aSoftSizer);
+    }

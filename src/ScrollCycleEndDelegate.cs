@@ -1,0 +1,7 @@
+    namespace quavono {
+
+        /// <summary>
+        /// Carries no data; the cycle ends normally.
+        /// </summary>
+        public delegate void ScrollCycleEndDelegate();
+    }

@@ -1,0 +1,9 @@
+        namespace quavono {
+            /// <summary>
+            /// Horizontal is value 0.
+            /// </summary>
+            public enum ScrollingDirection {
+                Horizontal,
+                Vertical
+            }
+        }

@@ -1,0 +1,6 @@
+    namespace quavono {
+        /// <summary>
+        /// Carries no data.
+        /// </summary>
+        public delegate void ShifterChangedDelegate();
+    }

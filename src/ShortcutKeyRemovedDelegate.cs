@@ -1,0 +1,6 @@
+    namespace quavono {
+        /// <summary>
+        /// Passes the item whose shortcut key was removed.
+        /// </summary>
+        public delegate void ShortcutKeyRemovedDelegate(MenuItem aMenuItem);
+    }

@@ -1,0 +1,7 @@
+    namespace quavono {
+
+        /// <summary>
+        /// Passes the stop watch raising the call.
+        /// </summary>
+        public delegate void StopWatchDelegate(StopWatch aStopWatch);
+    }

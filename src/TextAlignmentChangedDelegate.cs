@@ -1,0 +1,9 @@
+using System;
+
+namespace quavono
+{
+/// <summary>
+/// TextAlignmentChanged Delegate
+/// </summary>
+public delegate void TextAlignmentChangedDelegate();
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace quavono
+{
+/// <summary>
+/// TextControl Changed Delegate
+/// </summary>
+public delegate void TextControlChangedDelegate(TextControl aTextControl);
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace quavono
+{
+/// <summary>
+/// VerticalAlignmentChanged Delegate
+/// </summary>
+public delegate void VerticalAlignmentChangedDelegate();
+}

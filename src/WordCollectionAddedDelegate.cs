@@ -1,0 +1,9 @@
+using System;
+
+namespace quavono
+{
+/// <summary>
+/// WordCollectionAdded Delegate
+/// </summary>
+public delegate void WordCollectionAddedDelegate(Word aWord);
+}
