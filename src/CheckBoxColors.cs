@@ -1,5 +1,5 @@
 using System.Drawing;
-using TackleBox;
+using static quavono.TackleBox;
 
 namespace quavono {
 	/// <summary>

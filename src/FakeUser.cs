@@ -39,7 +39,7 @@ namespace quavono {
 			point.Offset(1, 1);
 			// Moving the real cursor is only for display; controls read the point passed to Mouse.
 			if (_FormAdapter.Player.AnimateCursor) {
-			    Cursor.Position = _FormAdapter.PointToScreen(point);
+			    System.Windows.Forms.Cursor.Position = _FormAdapter.PointToScreen(point);
 			}
 			LeftClick(point);
 		}
@@ -65,7 +65,7 @@ namespace quavono {
 
 		public void LeftMouseDown(Point aFormPoint) {
 			if (_FormAdapter.Player.AnimateCursor) {
-				Cursor.Position = _FormAdapter.PointToScreen(aFormPoint);
+				System.Windows.Forms.Cursor.Position = _FormAdapter.PointToScreen(aFormPoint);
 			}
 			// Mouse must be updated before the control system runs, as the tunnels read points
 			// from it.
@@ -75,7 +75,7 @@ namespace quavono {
 
 		public void LeftMouseUp(Point aFormPoint) {
 			if (_FormAdapter.Player.AnimateCursor) {
-				Cursor.Position = _FormAdapter.PointToScreen(aFormPoint);
+				System.Windows.Forms.Cursor.Position = _FormAdapter.PointToScreen(aFormPoint);
 			}
 			_FormAdapter.Mouse.BeforeMouseUp(aFormPoint, MouseButtons.Left);
 			_FormAdapter.ControlSystem.MouseUp();
@@ -85,7 +85,7 @@ namespace quavono {
 
 		public void RightMouseDown(Point aFormPoint) {
 			if (_FormAdapter.Player.AnimateCursor) {
-				Cursor.Position = _FormAdapter.PointToScreen(aFormPoint);
+				System.Windows.Forms.Cursor.Position = _FormAdapter.PointToScreen(aFormPoint);
 			}
 			_FormAdapter.Mouse.BeforeMouseDown(aFormPoint, MouseButtons.Right);
 			_FormAdapter.ControlSystem.MouseDown();
@@ -93,7 +93,7 @@ namespace quavono {
 
 		public void RightMouseUp(Point aFormPoint) {
 			if (_FormAdapter.Player.AnimateCursor) {
-				Cursor.Position = _FormAdapter.PointToScreen(aFormPoint);
+				System.Windows.Forms.Cursor.Position = _FormAdapter.PointToScreen(aFormPoint);
 			}
 			_FormAdapter.Mouse.BeforeMouseUp(aFormPoint, MouseButtons.Right);
 			_FormAdapter.ControlSystem.MouseUp();
@@ -190,7 +190,7 @@ namespace quavono {
 
 		public void MouseMove(Point aPoint) { // Form coords are client coordinates.
 			if (_FormAdapter.Player.AnimateCursor) {
-				Cursor.Position = _FormAdapter.PointToScreen(aPoint);
+				System.Windows.Forms.Cursor.Position = _FormAdapter.PointToScreen(aPoint);
 			}
 			_FormAdapter.Mouse.BeforeMouseMove(aPoint);
 			_FormAdapter.ControlSystem.MouseMove();

@@ -243,7 +243,7 @@ namespace quavono {
 				_Playing = true;
 				_IsAsynchronous = true;
 				// Returns at once; call Block to wait for the queue to finish.
-				ManagedThreadPool.QueueUserWorkItem(new WaitCallback(PlayInThreadCallback));
+				ThreadPool.QueueUserWorkItem(new WaitCallback(PlayInThreadCallback));
 			}
 			else {
 				_Playing = true;

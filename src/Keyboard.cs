@@ -12,10 +12,10 @@ namespace quavono
 	/// </summary>
 	public class Keyboard : IWindowsControl
 	{
-		private Form _WindowsForm;
+		private System.Windows.Forms.Form _WindowsForm;
 		private KeyDownDelegate _KeyDownDelegate;
 		private KeyUpDelegate _KeyUpDelegate;
-		private Control _WindowsControl;
+		private System.Windows.Forms.Control _WindowsControl;
 		private KeyCollection _Keys;
 		private KeyCollection _KeysDown;
 		private CommandKeys _CommandKeys;
@@ -113,7 +113,7 @@ namespace quavono
 			_CommandKeys = new CommandKeys( this );
 		}
 
-		public Keyboard( Form aWindowsForm ) : this()
+		public Keyboard( System.Windows.Forms.Form aWindowsForm ) : this()
 		{
 			_WindowsForm = aWindowsForm;
 			// Key preview is switched off on the form; this constructor hooks no control events
@@ -122,7 +122,7 @@ namespace quavono
 			CopyModifierKeys();
 		}
 
-		public Keyboard( Control aWindowsControl ) : this() 
+		public Keyboard( System.Windows.Forms.Control aWindowsControl ) : this() 
 		{
 			_WindowsControl = aWindowsControl;
 			_WindowsControl.KeyDown += new KeyEventHandler( WindowsControlKeyDownHandler );
@@ -204,7 +204,7 @@ namespace quavono
 			{
 				// A masked bit test: the modifier is down when its flag survives the AND with the
 				// current ModifierKeys.
-				if ( (int)System.Windows.Forms.Keys.Control == ((int)Control.ModifierKeys & (int)System.Windows.Forms.Keys.Control) )
+				if ( (int)System.Windows.Forms.Keys.Control == ((int)System.Windows.Forms.Control.ModifierKeys & (int)System.Windows.Forms.Keys.Control) )
 				{
 					if ( !_KeysDown.Contains( _Ctrl ) )
 					{
@@ -213,7 +213,7 @@ namespace quavono
 					_Ctrl.SetIsDown( true );
 				}
 
-				if ( (int)System.Windows.Forms.Keys.Shift == ((int)Control.ModifierKeys & (int)System.Windows.Forms.Keys.Shift) )
+				if ( (int)System.Windows.Forms.Keys.Shift == ((int)System.Windows.Forms.Control.ModifierKeys & (int)System.Windows.Forms.Keys.Shift) )
 				{
 					if ( !_KeysDown.Contains( _Shift ) )
 					{
@@ -222,7 +222,7 @@ namespace quavono
 					_Shift.SetIsDown( true );
 				}
 
-				if ( (int)System.Windows.Forms.Keys.Alt == ((int)Control.ModifierKeys & (int)System.Windows.Forms.Keys.Alt) )
+				if ( (int)System.Windows.Forms.Keys.Alt == ((int)System.Windows.Forms.Control.ModifierKeys & (int)System.Windows.Forms.Keys.Alt) )
 				{
 					if ( !_KeysDown.Contains( _Alt ) )
 					{
@@ -614,7 +614,7 @@ namespace quavono
 
 		#region IWindowsControl Members
 
-		Control IWindowsControl.WindowsControl
+		System.Windows.Forms.Control IWindowsControl.WindowsControl
 		{
 			get { return _WindowsControl; }
 			// Swapping controls unhooks the old one and drops its modifiers before hooking the new

@@ -3,19 +3,7 @@ using System.Collections;
 
 namespace quavono
 {
-	public delegate void ListBoxModelChangedDelegate();
 
-	public delegate void ListBoxModelDataClearedDelegate();
-	public delegate void ListBoxModelDataAddedDelegate(object aData);
-	public delegate void ListBoxModelDataListAddedDelegate(IList aDataList);
-	public delegate void ListBoxModelDataInsertedDelegate(int aDataIndex, object aData);
-	public delegate void ListBoxModelDataListInsertedDelegate(int aDataListIndex, IList aDataList);
-	public delegate void ListBoxModelDataRemovedDelegate(object aData);
-	public delegate void ListBoxModelDataListRemovedDelegate(IList aDataList);
-	public delegate void ListBoxModelDataChangedDelegate(int aRowIndex, object aData);
-	public delegate void ListBoxModelDataListChangedDelegate(ListBoxModelDataChangeCollection aDataListChanges);
-	public delegate void ListBoxModelComparerChangedDelegate(ListBoxModel aModel);
-	public delegate void ListBoxModelFormatChangedDelegate(ListBoxModel aModel);
 
 	/// <summary>
 	/// Base for list box data sources; each data event fires its own handler first, then Changed.

@@ -3,8 +3,6 @@ using System.Drawing;
 
 namespace quavono
 {
-	public delegate void ListBoxRowClickDelegate(ListBoxRow aListBoxRow);
-	public delegate void ListBoxRowDoubleClickDelegate(ListBoxRow aListBoxRow);
 	/// <summary>
 	/// One drawn row holding a data item; colors, font, index and alignment come from outside
 	/// providers that must be set before use.

@@ -1,4 +1,4 @@
-using Delegates = quavono.ControlDelegates;
+using Delegates = quavono;
 
 namespace quavono
 {

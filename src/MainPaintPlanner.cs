@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 
-using quavono.core;
 
 namespace quavono
 {

@@ -3,11 +3,6 @@ namespace quavono
 	using System;
 	using System.Windows.Forms;
 	
-	public delegate void MenuAcceleratorChangedDelegate(Menu aMenu, Accelerator aNewAccelerator, Accelerator aOldAccelerator);
-	public delegate void MenuBeforeDisplayedDelegate(Menu aMenu);
-	public delegate void MenuEnabledChangedDelegate(Menu aMenu, bool aNewValue, bool aOldValue);
-	public delegate void MenuTextChangedDelegate(Menu aMenu);
-	public delegate void MenuVisibleChangedDelegate(Menu aMenu, bool aNewValue, bool aOldValue);
 
 	/// <summary>
 	/// Top-level menu model. It owns the accelerator pool of its direct items and hands its

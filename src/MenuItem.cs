@@ -4,16 +4,6 @@ using System.Windows.Forms;
 
 namespace quavono
 {
-	public delegate void MenuItemAcceleratorChangedDelegate(MenuItem aMenuItem, Accelerator aNewAccelerator, Accelerator aOldAccelerator);
-	public delegate void MenuItemSelectedDelegate(MenuItem aMenuItem);
-	public delegate void MenuItemBeforeSideCarDisplayedDelegate(MenuItem aMenuItem);
-	public delegate void MenuItemAutoCheckChangedDelegate(MenuItem aMenuItem);
-	public delegate void MenuItemCheckedChangedDelegate(MenuItem aMenuItem);
-	public delegate void MenuItemEnabledChangedDelegate(MenuItem aMenuItem, bool aNewValue, bool aOldValue);
-	public delegate void MenuItemImageChangedDelegate(MenuItem aMenuItem);
-	public delegate void MenuItemTextChangedDelegate(MenuItem aMenuItem);
-	public delegate void MenuItemShortcutKeyChangedDelegate(MenuItem aMenuItem, ShortcutKey aNewShortcutKey, ShortcutKey aOldShortcutKey);
-	public delegate void MenuItemVisibleChangedDelegate(MenuItem aMenuItem, bool aNewValue, bool aOldValue);
 	/// <summary>
 	/// An entry in a menu tree. Each entry owns a Menu holding its sub-entries, and an entry with
 	/// any sub-entries acts as a container rather than a command. A shortcut key and sub-entries
@@ -317,7 +307,7 @@ namespace quavono
 				return _PlainText;
 			}
 		}
-		public System.Windows.Forms.Control TriggeringControl
+		public Control TriggeringControl
 		{
 			get
 			{

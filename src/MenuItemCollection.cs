@@ -4,12 +4,6 @@ using System.Windows.Forms;
 
 namespace quavono
 {
-	public delegate void MenuItemBeforeAddedDelegate(MenuItem aMenuItem);
-	public delegate void MenuItemAddedDelegate(MenuItem aMenuItem);
-	public delegate void MenuItemBeforeInsertedDelegate(int aIndex, MenuItem aMenuItem);
-	public delegate void MenuItemInsertedDelegate(int aIndex, MenuItem aMenuItem);
-	public delegate void MenuItemBeforeRemovedDelegate(MenuItem aMenuItem);
-	public delegate void MenuItemAfterRemovedDelegate(MenuItem aMenuItem);
 	/// <summary>
 	/// An ordered list of menu entries that rejects duplicates by reference. Add, Insert and Remove
 	/// raise a Before event, change the list, then raise an After event. A throwing Before handler

@@ -4,7 +4,7 @@ namespace quavono
 {
 	public abstract class Painter
 	{
-		public abstract void Prepare(Graphics aGraphics, Control aControl);
+		public virtual void Prepare(Graphics aGraphics, Control aControl){}
 		public abstract void Paint(Graphics aGraphics, Control aControl);
 		public abstract void Cleanup(Graphics aGraphics, Control aControl);
 

@@ -306,7 +306,7 @@ namespace quavono
 
                 if (lControl.Visible)
                 {
-                    LRTB lLRTB = lControl.CalculatedBounds.FormScrolledClipped;
+                    FormScrolledClippedBounds lLRTB = lControl.CalculatedBounds.FormScrolledClipped;
                     Rectangle lBounds = lLRTB.AsRectangle;
 
                     if (lBounds.IntersectsWith(aFormScrolledBounds))
@@ -472,7 +472,7 @@ namespace quavono
 
                 if (lControl.Visible)
                 {
-                    LRTB lLRTB = lControl.CalculatedBounds.FormScrolledClipped;
+                    FormScrolledClippedBounds lLRTB = lControl.CalculatedBounds.FormScrolledClipped;
                     Rectangle lBounds = lLRTB.AsRectangle;
 
                     // A control whose parent is already listed is skipped, because painting the

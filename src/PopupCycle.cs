@@ -1,4 +1,4 @@
-using Delegates = quavono.PopupControllerDelegates;
+using Delegates = quavono;
 
 namespace quavono
 {

@@ -1,5 +1,5 @@
-using Delegates = quavono.ControlDelegates;
-using PopupControllerDelegates = quavono.PopupControllerDelegates;
+using Delegates = quavono;
+using PopupControllerDelegates = quavono;
 
 namespace quavono
 {
@@ -174,7 +174,7 @@ namespace quavono
 
 		public void MouseDown()
 		{
-			Vec2I lMouseDownPoint = _PopupOverlay.Mouse.FormMouseDownPoint;
+			System.Drawing.Point lMouseDownPoint = _PopupOverlay.Mouse.FormMouseDownPoint;
 
 			_MouseDownContainsTunnel.MouseDown();
 

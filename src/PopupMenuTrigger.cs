@@ -1,5 +1,4 @@
-using quavono.TriggerControllers.Triggers;
-using Delegates = quavono.ControlDelegates;
+using Delegates = quavono;
 
 namespace quavono
 {

@@ -1,5 +1,5 @@
 using quavono;
-using Delegates = quavono.PopupShadowDelegates;
+using Delegates = quavono;
 using System.Drawing;
 
 namespace quavono

@@ -97,7 +97,7 @@ namespace quavono
         {
           _WorkItemQueued.Value = true;
         }
-        ManagedThreadPool.QueueUserWorkItem(new WaitCallback(PerformTask), aState);
+        ThreadPool.QueueUserWorkItem(new WaitCallback(PerformTask), aState);
       }
     }
 

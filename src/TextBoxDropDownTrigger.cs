@@ -26,7 +26,7 @@ namespace quavono
 		/// The control that is aligned with <see cref="TextBoxDropDown.Controller.Control"/>.
 		/// <param name="aPopup">The Popup alignment is to be controlled in by this trigger.</param>
 		/// <param name="aTriggerControl">The control that the mouse must hover over to trigger the popup to appear.</param>
-		public TextBoxDropDownTrigger(quavono.TextBoxDropDown aTextBoxDropDown, quavono.Popup aPopup, System.Windows.Forms.Control aTriggerControl)
+		public TextBoxDropDownTrigger(quavono.TextBoxDropDown aTextBoxDropDown, quavono.Popup aPopup, quavono.Control aTriggerControl)
 			: base(aTriggerControl, aPopup, quavono.PopupAlignment.BottomLeft)
 		{
 			_TextBoxDropDown = aTextBoxDropDown;
@@ -39,7 +39,7 @@ namespace quavono
 		/// <param name="aPopup">The Popup alignment is to be controlled in by this trigger.</param>
 		/// <param name="aTriggerControl">The control that the mouse must hover over to trigger the Popup to appear.</param>
 		/// <param name="aPositionControl">The control the Popup is aligned with.</param>
-		public TextBoxDropDownTrigger(quavono.TextBoxDropDown aTextBoxDropDown, quavono.Popup aPopup, System.Windows.Forms.Control aTriggerControl, System.Windows.Forms.Control aPositionControl)
+		public TextBoxDropDownTrigger(quavono.TextBoxDropDown aTextBoxDropDown, quavono.Popup aPopup, quavono.Control aTriggerControl, quavono.Control aPositionControl)
 			: base(aTriggerControl, aPopup, aPositionControl, quavono.PopupAlignment.BottomLeft)
 		{
 			_TextBoxDropDown = aTextBoxDropDown;

@@ -357,13 +357,13 @@ namespace quavono
 			_TextButton.Focuser.Focused = false;
 			FocusRing.Keyboard.Space.KeyDown -= new KeyDownDelegate(SpaceKeyDownHandler);
 		}
-		public override void Attach(System.Windows.Forms.Form aForm)
+		public override void Attach(Form aForm)
 		{
 			_TextButton.EnabledChanged += new ControlEnabledChangedDelegate(TextButtonEnabledChangedHandler);
 			_TextButton.VisibleChanged += new ControlVisibleChangedDelegate(TextButtonVisibleChangedHandler);
 			((quavono.IClicker)_TextButton).Clicker.Cycle.LeftMouseDown += new quavono.LeftMouseDownDelegate(TextButtonLeftMouseDownHandler);
 		}
-		public override void Detach(System.Windows.Forms.Form aForm)
+		public override void Detach(Form aForm)
 		{
 			_TextButton.EnabledChanged -= new ControlEnabledChangedDelegate(TextButtonEnabledChangedHandler);
 			_TextButton.VisibleChanged -= new ControlVisibleChangedDelegate(TextButtonVisibleChangedHandler);

@@ -3,8 +3,6 @@ using System.Collections;
 
 namespace quavono
 {
-	public delegate void TriggerAddedDelegate(Trigger aTrigger);
-	public delegate void TriggerRemovedDelegate(Trigger aTrigger);
 	
 	/// <summary>
 	/// Ordered list of distinct triggers. Added and Removed are raised only after the inner list

@@ -8,8 +8,4 @@ namespace quavono
 /// </summary>
 public delegate void ZOrderChangedDelegate(ZOrder aZOrder);
 
-/// <summary>
-/// ZOrderSensorChanged Delegate
-/// </summary>
-public delegate void ZOrderSensorChangedDelegate(System.Windows.Forms.Control aControl);
 }

@@ -1,7 +1,4 @@
 using System.Windows.Forms ;
-using Byrd ;
-using Mortar ;
-using Trowel ;
 
 namespace quavono
 {

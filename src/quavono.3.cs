@@ -69,7 +69,6 @@ namespace quavono {
 		Bottom,
 	}
 	public delegate void ChangeSensorChangedDelegate();
-	public delegate void CheckedChangedDelegate(Control aControl);
 	public delegate void ClickDelegate(Control aControl);
 	public delegate void ColonnadeBeforeRowsClearedDelegate();
 	/// <summary>
@@ -96,7 +95,6 @@ namespace quavono {
 	/// <summary>
 	/// When aNoColor is true the colour argument should not be taken as a real selection.
 	/// </summary>
-	public delegate void ColorDropDownColorSelectedDelegate(ColorDropDown aColorDropDown, Color aColor, bool aNoColor);
 	public delegate void ColorModelChangedDelegate(Color aNewColor);
 	public delegate void ColorPickerColorSelectedDelegate();
 	public delegate void ColorSwatchSelectedDelegate(ColorSwatch aColorSwatch);
@@ -150,7 +148,7 @@ namespace quavono {
 	/// </summary>
 	[Serializable]
 	public enum DividerState {
-		Expanded, Collapsed
+		Expanded, Collapsed, Default = Expanded
 	}
 	public delegate void DoubleClickDelegate(Control aControl);
 	public delegate void DragCycleCancelDelegate();
