@@ -29,9 +29,9 @@ namespace quavono.Samples
 		{
 			ApplicationForm lForm = new ApplicationForm();
 			lForm.Text = "quavono sample";
-			lForm.Bounds.Size = new Size(640, 480);
+			lForm.Bounds.Size = new Size(800, 600);
 
-			Atlantes lLayout = GridBagLayouts.Atlantes;
+			Finial lLayout = GridBagLayouts.Finial;
 			lForm.ControlOverlay = lLayout;
 
 			TextBox lTextBox = new TextBox();
