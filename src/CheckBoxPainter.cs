@@ -193,6 +193,55 @@ namespace quavono {
     }
 
     /// <summary>
+    /// A tick three pixels thick, centred in the box: a 12 by 12 box gets the strokes (3,5)-(5,7)
+    /// and (5,7)-(9,3) on its top row. Same precedence as the box: mixed, down, hot, normal,
+    /// disabled.
+    /// </summary>
+    protected void PaintCheckmark(Graphics aGraphics) {
+      Pen pen = null;
+      if (this.IsMixed && _Colors.ShowMixedCheckmark) {
+        pen = _Pens.MixedCheckmark;
+      } else if (this.IsDown && _Colors.ShowDownCheckmark) {
+        pen = _Pens.DownCheckmark;
+      } else if (this.IsHot && _Colors.ShowHotCheckmark) {
+        pen = _Pens.HotCheckmark;
+      } else if (this.IsEnabled && _Colors.ShowCheckmark) {
+        pen = _Pens.Checkmark;
+      } else if (this.IsDisabled && _Colors.ShowDisabledCheckmark) {
+        pen = _Pens.DisabledCheckmark;
+      }
+      if (pen != null) {
+        int x = _CheckBoxRectangle.X + _CheckBoxRectangle.Width / 2;
+        int y = _CheckBoxRectangle.Y + _CheckBoxRectangle.Height / 2;
+        for (int i = 0; i < 3; i++) {
+          aGraphics.DrawLines(pen, new Point[] { new Point(x - 3, y - 1 + i), new Point(x - 1, y + 1 + i), new Point(x + 3, y - 3 + i) });
+        }
+      }
+    }
+
+    /// <summary>
+    /// The text metric is already in control coordinates (the check box calibrates it), and the
+    /// focus frame sits one pixel outside the text bounds.
+    /// </summary>
+    public override void Prepare(Graphics aGraphics, Control aControl) {
+      _CheckBox = (CheckBox)aControl;
+      _Colors = _CheckBox.Colors;
+      _Brushes = new CheckBoxBrushes(_Colors);
+      _Pens = new CheckBoxPens(_Colors);
+      _Text = _CheckBox.Text;
+      _Font = _CheckBox.Font;
+      _FillRectangle = _CheckBox.Bounds.AsZeroBasisRectangle;
+      _BorderRectangle = _CheckBox.Bounds.AsZeroBasisDrawRectangle;
+      _CheckBoxRectangle = _CheckBox.CheckBoxBounds.AsDrawRectangle;
+      TextMetric textMetric = ((ITextMetric)_CheckBox).TextMetric;
+      _TextLocation = textMetric.Location;
+      _TranslateTransform = textMetric.TranslateTransform;
+      _FocusRectangle = _CheckBox.TextBounds.AsDrawRectangle;
+      _FocusRectangle.Inflate(1, 1);
+      _TextBrush = this.SelectTextBrush();
+    }
+
+    /// <summary>
     /// Order is back to front: fill, border, box fill, box outline, checkmark, text, focus. Moving
     /// a step earlier lets the later layers paint over it.
     /// </summary>

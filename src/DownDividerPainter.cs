@@ -49,6 +49,28 @@ namespace quavono
 			}
 		}
 		
+		/// <summary>
+		/// Mirror of the up divider: the line lies under the arrows' base, bottom while collapsed
+		/// and top while open, and the extra arrows sit one gap and one arrow either side of the
+		/// guided one.
+		/// </summary>
+		public override void Prepare(Graphics aGraphics, Control aControl)
+		{
+			_Divider = (DownDivider)aControl;
+			_Colors  = _Divider.Colors;
+			_Brushes = new DividerBrushes(_Colors);
+			_Pens    = new DividerPens(_Colors);
+			_Style   = _Divider.Style;
+			_FillRectangle = _Divider.Bounds.AsZeroBasisRectangle;
+			_ArrowX  = _Divider.ArrowGuide.ArrowX;
+			int spacing = (_FillRectangle.Width - _Style.ArrowThickness * 3) / 4 + _Style.ArrowThickness;
+			_ArrowX2 = _ArrowX - spacing;
+			_ArrowX3 = _ArrowX + spacing;
+			_ArrowRectangle = new Rectangle(_ArrowX - 15, 0, 30, _FillRectangle.Height);
+			_LineRectangle = new Rectangle(0, _Divider.Collapsed ? _FillRectangle.Height - _Style.BorderThickness : 0, _FillRectangle.Width, _Style.BorderThickness);
+			_ExpandableAccentRectangle = new Rectangle(0, _FillRectangle.Height - _Style.BorderThickness - _Style.AccentThickness, _FillRectangle.Width, _Style.AccentThickness);
+		}
+		
 		public override void Cleanup(Graphics aGraphics, Control aControl)
 		{
 			_Divider = null;

@@ -69,6 +69,19 @@ namespace quavono
                     aGraphics.FillRectangle(_Brushes.HotStop, _RightStopRectangle);
         }
 
+        /// <summary>
+        /// The stops sit against the inner ends of the arrow buttons and the runner fills the gap
+        /// between them, all flush with the bottom edge like the thumb. A 200 wide bar with the
+        /// normal style gets stops at x 14 and 183 and a runner from 17 to 183, rows 3 to 15.
+        /// </summary>
+        private void CalculateRectangles()
+        {
+            int lHeight = _FillRectangle.Height;
+            _LeftStopRectangle = new Rectangle(_LeftButton.Bounds.Right, lHeight - _Style.StopLength, _Style.StopThickness, _Style.StopLength);
+            _RightStopRectangle = new Rectangle(_RightButton.Bounds.Left - _Style.StopThickness, lHeight - _Style.StopLength, _Style.StopThickness, _Style.StopLength);
+            _RunnerRectangle = new Rectangle(_LeftStopRectangle.Right, lHeight - _Style.RunnerThickness, _RightStopRectangle.Left - _LeftStopRectangle.Right, _Style.RunnerThickness);
+        }
+
         #region Painter
 
         public override void Prepare(Graphics aGraphics, Control aControl)

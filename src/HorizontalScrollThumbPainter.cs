@@ -120,6 +120,26 @@ namespace quavono
         }
 
         #region Painter
+        /// <summary>
+        /// A bumper BumperThickness wide closes each end, and the accent runs along the top edge
+        /// like the runner's; a thumb 40 wide gets bumpers at x 0 and 38 and an accent from (0,0)
+        /// to (39,0).
+        /// </summary>
+        public override void Prepare(Graphics aGraphics, Control aControl)
+        {
+            _HorizontalScrollThumb = (HorizontalScrollThumb)aControl;
+            _Colors = _HorizontalScrollThumb.Colors;
+            _Brushes = new ScrollThumbBrushes(_Colors);
+            _Pens = new ScrollThumbPens(_Colors);
+            _Style = _HorizontalScrollThumb.Style;
+            _FillRectangle = _HorizontalScrollThumb.Bounds.AsZeroBasisRectangle;
+            _BorderRectangle = _HorizontalScrollThumb.Bounds.AsZeroBasisDrawRectangle;
+            _LeftBumperRectangle = new Rectangle(0, 0, _Style.BumperThickness, _Style.BumperLength);
+            _RightBumperRectangle = new Rectangle(_FillRectangle.Width - _Style.BumperThickness, 0, _Style.BumperThickness, _Style.BumperLength);
+            _AccentStart = new Point(0, 0);
+            _AccentEnd = new Point(_FillRectangle.Width - 1, 0);
+        }
+
         public override void Paint(Graphics aGraphics, Control aControl)
         {
             PaintFill(aGraphics);

@@ -42,6 +42,29 @@ namespace quavono
 			}	 
 		}
 		
+		/// <summary>
+		/// The first arrow sits on the arrow guide and the other two one gap and one arrow above and
+		/// below it, which spreads three arrows evenly when the guide is the middle. The line lies
+		/// under the arrows' base: left while collapsed, right while open.
+		/// </summary>
+		public override void Prepare( Graphics aGraphics, Control aControl )
+		{
+			_Divider = (LeftDivider) aControl;
+			_Colors = _Divider.Colors;
+			_Brushes = new DividerBrushes( _Colors );
+			_Pens = new DividerPens( _Colors );
+			_Style = _Divider.Style;
+			_FillRectangle = _Divider.Bounds.AsZeroBasisRectangle;
+			_ArrowY = _Divider.ArrowGuide.ArrowY;
+			int lSpacing = ( _FillRectangle.Height - _Style.ArrowThickness * 3 ) / 4 + _Style.ArrowThickness;
+			_ArrowY2 = _ArrowY - lSpacing;
+			_ArrowY3 = _ArrowY + lSpacing;
+			// The same 30 pixel band the divider uses as its hot zone.
+			_ArrowRectangle = new Rectangle( 0, _ArrowY - 15, _FillRectangle.Width, 30 );
+			_LineRectangle = new Rectangle( _Divider.Collapsed ? 0 : _FillRectangle.Width - _Style.BorderThickness, 0, _Style.BorderThickness, _FillRectangle.Height );
+			_ExpandableAccentRectangle = new Rectangle( _Style.BorderThickness, 0, _Style.AccentThickness, _FillRectangle.Height );
+		}
+		
 		public override void Cleanup( Graphics aGraphics, Control aControl )
 		{
 			_Divider = null;

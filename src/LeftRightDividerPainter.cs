@@ -67,6 +67,45 @@ namespace quavono
 			} 
 		}
 		
+		/// <summary>
+		/// Open, the line runs down the middle with the left arrow's base on its left edge and the
+		/// right arrow's on its right, each arrow centred in its 30 pixel collapse zone above or
+		/// below the guide. Collapsed, the line and accent go to the side the divider collapsed to
+		/// and up to three arrows are spaced as on a one-way divider.
+		/// </summary>
+		public override void Prepare( Graphics aGraphics, Control aControl )
+		{
+			_Divider = (LeftRightDivider) aControl;
+			_Colors = _Divider.Colors;
+			_Brushes = new DividerBrushes( _Colors );
+			_Pens = new DividerPens( _Colors );
+			_Style = _Divider.Style;
+			_FillRectangle = _Divider.Bounds.AsZeroBasisRectangle;
+			int lWidth = _FillRectangle.Width;
+			int lBorder = _Style.BorderThickness;
+			int lGuideY = _Divider.ArrowGuide.ArrowY;
+			if ( _Divider.Expanded )
+			{
+				_LineRectangle = new Rectangle( ( lWidth - lBorder ) / 2, 0, lBorder, _FillRectangle.Height );
+				_LeftArrowBase = _LineRectangle.Left;
+				_RightArrowBase = _LineRectangle.Right;
+				_ArrowY = lGuideY - 15;
+				_ArrowY2 = lGuideY + 15;
+			}
+			else
+			{
+				int lLineX = _Divider.CollapsedLeft ? 0 : lWidth - lBorder;
+				_LineRectangle = new Rectangle( lLineX, 0, lBorder, _FillRectangle.Height );
+				_ExpandableAccentRectangle = new Rectangle( _Divider.CollapsedLeft ? lBorder : lLineX - _Style.AccentThickness, 0, _Style.AccentThickness, _FillRectangle.Height );
+				_RightArrowBase = lBorder;
+				_LeftArrowBase = lWidth - lBorder;
+				int lSpacing = ( _FillRectangle.Height - _Style.ArrowThickness * 3 ) / 4 + _Style.ArrowThickness;
+				_ArrowY = lGuideY;
+				_ArrowY2 = lGuideY - lSpacing;
+				_ArrowY3 = lGuideY + lSpacing;
+			}
+		}
+		
 		public override void Cleanup( Graphics aGraphics, Control aControl )
 		{
 			_Divider = null;

@@ -296,6 +296,32 @@ namespace quavono
         }
 
         /// <summary>
+        /// The text metric is already in control coordinates (the radio button calibrates it). The
+        /// bullet is the circle shrunk by a quarter on each side, so a 12 wide circle gets a 6 wide
+        /// bullet; the focus frame sits one pixel outside the text bounds.
+        /// </summary>
+        public override void Prepare(System.Drawing.Graphics aGraphics, Control aControl)
+        {
+            _RadioButton = (RadioButton)aControl;
+            _Colors = _RadioButton.Colors;
+            _Brushes = new RadioButtonBrushes(_Colors);
+            _Pens = new RadioButtonPens(_Colors);
+            _Text = _RadioButton.Text;
+            _Font = _RadioButton.Font;
+            _FillRectangle = _RadioButton.Bounds.AsZeroBasisRectangle;
+            _BorderRectangle = _RadioButton.Bounds.AsZeroBasisDrawRectangle;
+            _CircleRectangle = _RadioButton.CircleBounds.AsDrawRectangle;
+            _BulletRectangle = _CircleRectangle;
+            _BulletRectangle.Inflate(-_CircleRectangle.Width / 4, -_CircleRectangle.Height / 4);
+            TextMetric lTextMetric = ((ITextMetric)_RadioButton).TextMetric;
+            _TextLocation = lTextMetric.Location;
+            _TranslateTransform = lTextMetric.TranslateTransform;
+            _FocusRectangle = _RadioButton.TextBounds.AsDrawRectangle;
+            _FocusRectangle.Inflate(1, 1);
+            _TextBrush = SelectTextBrush();
+        }
+
+        /// <summary>
         /// The order matters because each call paints over the previous ones. Focus goes last so
         /// the dotted frame stays visible over the text and fills.
         /// </summary>

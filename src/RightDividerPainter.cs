@@ -57,6 +57,28 @@ namespace quavono
         }
 
         /// <summary>
+        /// Mirror of the left divider: the line lies under the arrows' base, right while collapsed
+        /// and left while open, and the extra arrows sit one gap and one arrow either side of the
+        /// guided one.
+        /// </summary>
+        public override void Prepare(System.Drawing.Graphics aGraphics, Control aControl)
+        {
+            _Divider = (RightDivider)aControl;
+            _Colors = _Divider.Colors;
+            _Brushes = new DividerBrushes(_Colors);
+            _Pens = new DividerPens(_Colors);
+            _Style = _Divider.Style;
+            _FillRectangle = _Divider.Bounds.AsZeroBasisRectangle;
+            _ArrowY = _Divider.ArrowGuide.ArrowY;
+            int lSpacing = (_FillRectangle.Height - _Style.ArrowThickness * 3) / 4 + _Style.ArrowThickness;
+            _ArrowY2 = _ArrowY - lSpacing;
+            _ArrowY3 = _ArrowY + lSpacing;
+            _ArrowRectangle = new Rectangle(0, _ArrowY - 15, _FillRectangle.Width, 30);
+            _LineRectangle = new Rectangle(_Divider.Collapsed ? _FillRectangle.Width - _Style.BorderThickness : 0, 0, _Style.BorderThickness, _FillRectangle.Height);
+            _ExpandableAccentRectangle = new Rectangle(_FillRectangle.Width - _Style.BorderThickness - _Style.AccentThickness, 0, _Style.AccentThickness, _FillRectangle.Height);
+        }
+
+        /// <summary>
         /// Clears references after a paint pass. Geometry fields keep their last values.
         /// </summary>
         public override void Cleanup(System.Drawing.Graphics aGraphics, Control aControl)

@@ -63,6 +63,24 @@ namespace quavono
 		#region Overridings
 
 		/// <summary>
+		/// The dead area is the corner square right of the horizontal bar and below the vertical
+		/// one; its accent lines run along its top and left edges.
+		/// </summary>
+		public override void Prepare(Graphics aGraphics, Control aControl)
+		{
+			_ScrollBox = (ScrollBox)aControl;
+			_Colors = _ScrollBox.Colors;
+			_Brushes = new ScrollBoxBrushes(_Colors);
+			_Pens = new ScrollBoxPens(_Colors);
+			_BorderRectangle = _ScrollBox.Bounds.AsZeroBasisDrawRectangle;
+			_DeadAreaRectangle = new Rectangle(_ScrollBox.VerticalScrollBar.Bounds.Left, _ScrollBox.HorizontalScrollBar.Bounds.Top, _ScrollBox.VerticalScrollBar.Bounds.Width, _ScrollBox.HorizontalScrollBar.Bounds.Height);
+			_AccentPoint1 = _DeadAreaRectangle.Location;
+			_AccentPoint2 = new Point(_DeadAreaRectangle.Right - 1, _DeadAreaRectangle.Top);
+			_AccentPoint3 = _DeadAreaRectangle.Location;
+			_AccentPoint4 = new Point(_DeadAreaRectangle.Left, _DeadAreaRectangle.Bottom - 1);
+		}
+
+		/// <summary>
 		/// Dead area before border, so the border outline stays on top of the corner fill.
 		/// </summary>
 		public override void Paint(Graphics aGraphics, Control aControl)

@@ -143,6 +143,42 @@ namespace quavono
       }
     }
 
+    /// <summary>
+    /// A single plain line (one line, no line break, not justified) keeps its measured metric when
+    /// the control sizes itself on both axes or when the line fits the fixed control; anything
+    /// else is wrapped into a text model and the metric is null. Margins come off the control
+    /// size and go back on the text size; an automatic height is never less than the Texter's
+    /// lines, and an automatic axis never less than its AutoSize minimum.
+    /// </summary>
+    private void Align()
+    {
+      Size l_Margins = Size.Empty;
+      if (_Texter.HasMargins)
+        l_Margins = new Size(_Texter.Margins.Left + _Texter.Margins.Right, _Texter.Margins.Top + _Texter.Margins.Bottom);
+      _ControlSizeWithoutMargins = _ControlSize - l_Margins;
+      _LineSpacing = _Texter.Font.Height;
+      _LineHeight = TextRuler.MeasureHeight(_Texter.Font);
+      // One line is as high as its ink; more lines each take a full line spacing.
+      _TotalLineHeight = (_Texter.LineCount > 1) ? _Texter.LineCount * _LineSpacing : _LineHeight;
+      _TotalLineHeightWithMargins = _TotalLineHeight + l_Margins.Height;
+
+      this.MeasureText();
+      bool l_PlainLine = (_Texter.LineCount == 1) && !_Texter.IsJustified && (_Texter.Text.IndexOfAny(new char[] {'\r', '\n'}) < 0);
+      bool l_Fits = _Texter.AutoSize.IsOff ? (_TextSize.Width <= _ControlSizeWithoutMargins.Width) : (_Texter.AutoSize.Width && _Texter.AutoSize.Height);
+      if (!(l_PlainLine && l_Fits))
+      {
+        _TextMetric = null;
+        this.WrapText();
+      }
+      if (_Texter.AutoSize.Height && (_TextSize.Height < _TotalLineHeight))
+        _TextSize.Height = _TotalLineHeight;
+      _TextSizeWithMargins = _TextSize + l_Margins;
+      if (_Texter.AutoSize.Width && (_TextSizeWithMargins.Width < _Texter.AutoSize.MinimumWidth))
+        _TextSizeWithMargins.Width = _Texter.AutoSize.MinimumWidth;
+      if (_Texter.AutoSize.Height && (_TextSizeWithMargins.Height < _Texter.AutoSize.MinimumHeight))
+        _TextSizeWithMargins.Height = _Texter.AutoSize.MinimumHeight;
+    }
+
     //==========
     // Public Interface
     //==========

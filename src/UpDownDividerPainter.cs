@@ -68,6 +68,41 @@ namespace quavono {
       }
 
       /// <summary>
+      /// Open, the line runs along the middle with the up arrow's base on its top edge and the down
+      /// arrow's on its bottom, each arrow centred in its 30 pixel collapse zone left or right of
+      /// the guide. Collapsed, the line and accent go to the side the divider collapsed to and up to
+      /// three arrows are spaced as on a one-way divider.
+      /// </summary>
+      public override void Prepare(Graphics aGraphics, Control aControl) {
+        _Divider = (UpDownDivider)aControl;
+        _Colors = _Divider.Colors;
+        _Brushes = new DividerBrushes(_Colors);
+        _Pens = new DividerPens(_Colors);
+        _Style = _Divider.Style;
+        _FillRectangle = _Divider.Bounds.AsZeroBasisRectangle;
+        int lHeight = _FillRectangle.Height;
+        int lBorder = _Style.BorderThickness;
+        int lGuideX = _Divider.ArrowGuide.ArrowX;
+        if (_Divider.Expanded) {
+          _LineRectangle = new Rectangle(0, (lHeight - lBorder) / 2, _FillRectangle.Width, lBorder);
+          _UpArrowBase = _LineRectangle.Top;
+          _DownArrowBase = _LineRectangle.Bottom;
+          _ArrowX = lGuideX - 15;
+          _ArrowX2 = lGuideX + 15;
+        } else {
+          int lLineY = _Divider.CollapsedUp ? 0 : lHeight - lBorder;
+          _LineRectangle = new Rectangle(0, lLineY, _FillRectangle.Width, lBorder);
+          _ExpandableAccentRectangle = new Rectangle(0, _Divider.CollapsedUp ? lBorder : lLineY - _Style.AccentThickness, _FillRectangle.Width, _Style.AccentThickness);
+          _DownArrowBase = lBorder;
+          _UpArrowBase = lHeight - lBorder;
+          int lSpacing = (_FillRectangle.Width - _Style.ArrowThickness * 3) / 4 + _Style.ArrowThickness;
+          _ArrowX = lGuideX;
+          _ArrowX2 = lGuideX - lSpacing;
+          _ArrowX3 = lGuideX + lSpacing;
+        }
+      }
+
+      /// <summary>
       /// Drops references to the divider and its styling so nothing is held between paints.
       /// </summary>
       public override void Cleanup(Graphics aGraphics, Control aControl) {

@@ -66,6 +66,22 @@ namespace quavono {
 
     #endregion
 
+    #region Rectangles
+
+      /// <summary>
+      /// The stops sit against the inner ends of the arrow buttons and the runner fills the gap
+      /// between them, all flush with the right edge like the thumb. A 200 high bar with the
+      /// normal style gets stops at y 14 and 183 and a runner from 17 to 183, columns 3 to 15.
+      /// </summary>
+      private void CalculateRectangles() {
+        int lWidth = _FillRectangle.Width;
+        _TopStopRectangle = new Rectangle(lWidth - _Style.StopLength, _TopButton.Bounds.Bottom, _Style.StopLength, _Style.StopThickness);
+        _BottomStopRectangle = new Rectangle(lWidth - _Style.StopLength, _BottomButton.Bounds.Top - _Style.StopThickness, _Style.StopLength, _Style.StopThickness);
+        _RunnerRectangle = new Rectangle(lWidth - _Style.RunnerThickness, _TopStopRectangle.Bottom, _Style.RunnerThickness, _BottomStopRectangle.Top - _TopStopRectangle.Bottom);
+      }
+
+    #endregion
+
     #region Control
 
       /// <summary>

@@ -93,6 +93,25 @@ namespace quavono {
     #region Control
 
       /// <summary>
+      /// A bumper BumperThickness high closes each end, and the accent runs down the left edge
+      /// like the runner's; a thumb 40 high gets bumpers at y 0 and 38 and an accent from (0,0) to
+      /// (0,39).
+      /// </summary>
+      public override void Prepare(Graphics aGraphics, Control aControl) {
+        _VerticalScrollThumb = (VerticalScrollThumb)aControl;
+        _Colors = _VerticalScrollThumb.Colors;
+        _Brushes = new ScrollThumbBrushes(_Colors);
+        _Pens = new ScrollThumbPens(_Colors);
+        _Style = _VerticalScrollThumb.Style;
+        _FillRectangle = _VerticalScrollThumb.Bounds.AsZeroBasisRectangle;
+        _BorderRectangle = _VerticalScrollThumb.Bounds.AsZeroBasisDrawRectangle;
+        _TopBumperRectangle = new Rectangle(0, 0, _Style.BumperLength, _Style.BumperThickness);
+        _BottomBumperRectangle = new Rectangle(0, _FillRectangle.Height - _Style.BumperThickness, _Style.BumperLength, _Style.BumperThickness);
+        _AccentStart = new Point(0, 0);
+        _AccentEnd = new Point(0, _FillRectangle.Height - 1);
+      }
+
+      /// <summary>
       /// Border and accent exclude each other: with ShowBorder set, the accent is never drawn.
       /// </summary>
       public override void Paint(Graphics aGraphics, Control aControl) {
