@@ -6,21 +6,30 @@ namespace quavono.Tests
 	public class FormLayoutTests
 	{
 		[Fact]
-		public void ShownApplicationFormLayoutCellsFillClientArea()
+		public void ShownApplicationFormPutsMenubarInItsCellAndLayoutFillsClientArea()
 		{
 			ApplicationForm lForm = new ApplicationForm();
-			lForm.Bounds.Size = new Size(640, 480);
-			Ancone lLayout = GridBagLayouts.Ancone;
-			lForm.ControlOverlay = lLayout;
-			lForm.Show();
-			System.Windows.Forms.Application.DoEvents();
+			try
+			{
+				lForm.Bounds.Size = new Size(800, 600);
+				Finial lLayout = GridBagLayouts.Finial;
+				lForm.ControlOverlay = lLayout;
+				MenuModel lMenuModel = new MenuModel();
+				lMenuModel.Menus.Add(new Menu("&File"));
+				lForm.MenuModel = lMenuModel;
+				lForm.Show();
+				System.Windows.Forms.Application.DoEvents();
 
-			Size lClient = lForm.WindowsForm.ClientSize;
-			Rectangle lUnion = Rectangle.Empty;
-			foreach (Cell lCell in lLayout.Cells)
-				lUnion = lUnion.IsEmpty ? lCell.Bounds.AsRectangle : Rectangle.Union(lUnion, lCell.Bounds.AsRectangle);
-			Assert.Equal(new Rectangle(Point.Empty, lClient), lUnion);
-			lForm.WindowsForm.Close();
+				Assert.Same(lLayout.MenubarCell, lForm.Menubar.Parent);
+				Rectangle lUnion = Rectangle.Empty;
+				foreach (Cell lCell in lLayout.Cells)
+					lUnion = lUnion.IsEmpty ? lCell.Bounds.AsRectangle : Rectangle.Union(lUnion, lCell.Bounds.AsRectangle);
+				Assert.Equal(new Rectangle(Point.Empty, lForm.WindowsForm.ClientSize), lUnion);
+			}
+			finally
+			{
+				lForm.WindowsForm.Close();
+			}
 		}
 	}
 }
