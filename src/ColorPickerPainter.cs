@@ -37,6 +37,32 @@ namespace quavono {
       }
     }
 
+    /// <summary>
+    /// Each line runs across the row width through the middle of the gap below its group; the
+    /// standard-colors line is the one above the grey row.
+    /// </summary>
+    public override void Prepare(Graphics aGraphics, Control aControl) {
+      _ColorPicker = (ColorPicker)aControl;
+      _SeparatorLineColor = _ColorPicker.Colors.DisabledBorder;
+      _Pen = new Pen(_SeparatorLineColor);
+
+      int lLeft = _ColorPicker.GreyRowControl.Bounds.Left;
+      int lRight = _ColorPicker.GreyRowControl.Bounds.Right - 1;
+      int lOffset = ColorPicker.SeparatorHeight / 2;
+      int lY = _ColorPicker.NoColorButton.Bounds.Bottom + lOffset;
+      _NoColorSeparatorPoint1 = new Point(lLeft, lY);
+      _NoColorSeparatorPoint2 = new Point(lRight, lY);
+      lY = _ColorPicker.GreyRowControl.Bounds.Top - ColorPicker.SeparatorHeight + lOffset;
+      _StandardColorsSeparatorPoint1 = new Point(lLeft, lY);
+      _StandardColorsSeparatorPoint2 = new Point(lRight, lY);
+      lY = _ColorPicker.GreyRowControl.Bounds.Bottom + lOffset;
+      _GreyColorsSeparatorPoint1 = new Point(lLeft, lY);
+      _GreyColorsSeparatorPoint2 = new Point(lRight, lY);
+      lY = _ColorPicker.CustomRowControl.Bounds.Bottom + lOffset;
+      _CustomColorsSeparatorPoint1 = new Point(lLeft, lY);
+      _CustomColorsSeparatorPoint2 = new Point(lRight, lY);
+    }
+
     public override void Paint(Graphics aGraphics, Control aControl) {
       this.PaintLines(aGraphics);
     }
