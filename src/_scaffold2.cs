@@ -5,7 +5,4 @@ public class ResizeCycle { public ResizeCycle(object a){} public void Start(){} 
 public class SetCursorTunnel { public SetCursorTunnel(object a){} public void SetCursor(){} }
 public class ColumnHeader : Control { public dynamic Colors, IGetShowIcons, ColumnSplitterModel, Buttons, Splitters; public bool AllowSort; public event ColumnWidthChangeCompleteDelegate ColumnWidthChangeComplete; public void Clear(){} public void Initialize(object a){} }
 public class ColumnButton : Control { public dynamic Colors, Text, Font; public bool Selected; }
-public class ColorPicker : Control { public ColorPicker(object a){} public dynamic Colors, CustomRowControl; public event MoreColorsSelectedDelegate MoreColorsSelected; public event ColorPickerColorSelectedDelegate ColorSelected; }
-public class ColorSwatch : Control { public dynamic Colors, Color; public bool Selected; }
-public class ColorRowControl : Control {}
 }
