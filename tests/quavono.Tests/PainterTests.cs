@@ -14,7 +14,6 @@ namespace quavono.Tests
 			aLayout = GridBagLayouts.Ancone;
 			lForm.ControlOverlay = aLayout;
 			aCheckBox = new CheckBox();
-			aCheckBox.CheckBoxBounds.Size = new Size(13, 13);
 			aCheckBox.Text = "Check";
 			aCheckBox.Checked = true;
 			aCheckBox.Bounds.Location = new Point(10, 10);
@@ -41,8 +40,9 @@ namespace quavono.Tests
 			Ancone lLayout; CheckBox lCheckBox; ScrollBox lScrollBox;
 			ApplicationForm lForm = ShowForm(out lLayout, out lCheckBox, out lScrollBox);
 			// A 13 pixel box: the middle row of the tick runs (3,6)-(5,8)-(9,4).
-			Assert.Equal(lCheckBox.Colors.Checkmark.ToArgb(), Pixel(lCheckBox, 5, 8).ToArgb());
-			Assert.Equal(lCheckBox.Colors.CheckBoxFill.ToArgb(), Pixel(lCheckBox, 9, 9).ToArgb());
+			Point lBox = lCheckBox.CheckBoxBounds.Location;
+			Assert.Equal(lCheckBox.Colors.Checkmark.ToArgb(), Pixel(lCheckBox, lBox.X + 5, lBox.Y + 8).ToArgb());
+			Assert.Equal(lCheckBox.Colors.CheckBoxFill.ToArgb(), Pixel(lCheckBox, lBox.X + 9, lBox.Y + 9).ToArgb());
 			// Open left divider: one left arrow (x 1 to 5) on the up-down divider's centre, in the
 			// accent's gap beside the line on the right edge.
 			LeftDivider lDivider = lLayout.LeftDivider;
