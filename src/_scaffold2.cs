@@ -1,8 +1,5 @@
 // TEMPORARY SCAFFOLD (never committed): lets the library compile while the real classes are written.
 namespace quavono {
-public class SLIME : System.Windows.Forms.IMessageFilter { FormAdapter _F; public SLIME(FormAdapter a){_F=a;} public bool PreFilterMessage(ref System.Windows.Forms.Message m){return false;} public void ProcessMessage(ref System.Windows.Forms.Message m){_F.ProcessMessage(ref m);} public void FormDeactivated(){} public object Mode {get{return null;}} }
-public class ResizeCycle { public ResizeCycle(object a){} public void Start(){} public void Resize(int a,int b){} public void End(){} }
-public class SetCursorTunnel { public SetCursorTunnel(object a){} public void SetCursor(){} }
 public class StopWatch { public int InitialDelay; public int BuzzLimit; public void Start(){} public void Stop(){} public event StopWatchDelegate Buzz; public event StopWatchDelegate Completed; }
 public class ColumnHeader : Control { public dynamic Colors, IGetShowIcons, ColumnSplitterModel, Buttons, Splitters; public bool AllowSort; public event ColumnWidthChangeCompleteDelegate ColumnWidthChangeComplete; public void Clear(){} public void Initialize(object a){} }
 public class ColumnButton : Control { public dynamic Colors, Text, Font; public bool Selected; }
