@@ -23,6 +23,34 @@ namespace quavono
 
 		// Painter overrides
 
+		public override void Prepare(Graphics aGraphics, Control aControl)
+		{
+			_ControlShadow = (ControlShadow)aControl;
+			_ShadowThickness = _ControlShadow.ShadowThickness;
+			_ShadowSize = _ControlShadow.Bounds.Size;
+
+			// The shadow lies under its control moved right and down by the thickness, so a strip of
+			// that thickness shows at the right and at the bottom; the 4 by 4 corners fade its ends.
+			int lRight = _ShadowSize.Width - _ShadowThickness;
+			int lBottom = _ShadowSize.Height - _ShadowThickness;
+			_TopRightShadowPoint = new Point(lRight, 0);
+			_BottomRightShadowPoint = new Point(lRight, lBottom);
+			_BottomLeftShadowPoint = new Point(0, lBottom);
+			_VerticalShadowLineStartPoint = new Point(lRight, 4);
+			// Without the bottom edge the right strip runs on to the bottom, where the popup's own
+			// shadow continues it.
+			if (_ControlShadow.BottomRightVisible)
+			{
+				_VerticalShadowLineEndPoint = new Point(lRight, lBottom - 1);
+			}
+			else
+			{
+				_VerticalShadowLineEndPoint = new Point(lRight, _ShadowSize.Height - 1);
+			}
+			_HorizontalShadowLineStartPoint = new Point(4, lBottom);
+			_HorizontalShadowLineEndPoint = new Point(lRight - 1, lBottom);
+		}
+
 		public override void Paint(Graphics aGraphics, Control aControl)
 		{
 			// Vertical lines are always drawn; the bottom edge depends on BottomRightVisible.

@@ -225,6 +225,29 @@ namespace quavono
 			}
 		}
 
+		public override void Prepare( Graphics aGraphics, Control aControl )
+		{
+			_DropDownButton = (DropDownButton)aControl;
+			_Colors = _DropDownButton.Colors;
+			_Brushes = new DropDownButtonBrushes( _Colors );
+			_Pens = new DropDownButtonPens( _Colors );
+			_FillRectangle = _DropDownButton.Bounds.AsZeroBasisRectangle;
+			_BorderRectangle = _DropDownButton.Bounds.AsZeroBasisDrawRectangle;
+
+			// Top-left, top-right, bottom-right, bottom-left: the left side, where the button meets
+			// the control beside it, stays open.
+			_BorderPoints = new Point[] {
+				new Point( _BorderRectangle.Left, _BorderRectangle.Top ),
+				new Point( _BorderRectangle.Right, _BorderRectangle.Top ),
+				new Point( _BorderRectangle.Right, _BorderRectangle.Bottom ),
+				new Point( _BorderRectangle.Left, _BorderRectangle.Bottom ) };
+
+			// A downward triangle 6 wide and 3 tall, centred in the fill.
+			int lX = _FillRectangle.Width / 2;
+			int lY = ( _FillRectangle.Height - 3 ) / 2;
+			_ArrowPoints = new Point[] { new Point( lX - 3, lY ), new Point( lX + 3, lY ), new Point( lX, lY + 3 ) };
+		}
+
 		public override void Paint( Graphics aGraphics, Control aControl )
 		{
 			// The border and arrow are drawn after the fill so the fill does not cover them.

@@ -35,6 +35,18 @@ namespace quavono
 		private Point _BottomLeft;
 		private Point _BottomRight;
 
+		public override void Prepare( Graphics aGraphics, Control aControl )
+		{
+			_DropDownLens = (DropDownLens)aControl;
+			_DisplayedLineColor = _DropDownLens.DisplayedLineColor;
+			_PopupWidth = _DropDownLens.PopupWidth;
+			_BorderRectangle = _DropDownLens.Bounds.AsZeroBasisDrawRectangle;
+			_TopLeft = new Point( _BorderRectangle.Left, _BorderRectangle.Top );
+			_TopRight = new Point( _BorderRectangle.Right, _BorderRectangle.Top );
+			_BottomLeft = new Point( _BorderRectangle.Left, _BorderRectangle.Bottom );
+			_BottomRight = new Point( _BorderRectangle.Right, _BorderRectangle.Bottom );
+		}
+
 		public override void Paint(Graphics aGraphics, Control aControl)
 		{
 			PaintBorder( aGraphics );

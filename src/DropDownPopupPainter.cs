@@ -19,6 +19,21 @@ namespace quavono
         Point _ControlAccentStart;
         Point _ControlAccentEnd;
 
+        public override void Prepare(Graphics aGraphics, Control aControl)
+        {
+            _Popup = (DropDownPopup)aControl;
+            _Colors = _Popup.Colors;
+            _Brushes = new DropDownPopupBrushes(_Colors);
+            _Pens = new DropDownPopupPens(_Colors);
+            _FillRectangle = _Popup.Bounds.AsZeroBasisRectangle;
+            _BorderRectangle = _Popup.Bounds.AsZeroBasisDrawRectangle;
+            _ControlWidth = _Popup.ControlWidth;
+            // The accent runs along the top edge under the drop-down control, between the border's
+            // corner pixels, so the control and the popup join.
+            _ControlAccentStart = new Point(1, 0);
+            _ControlAccentEnd = new Point(_ControlWidth - 2, 0);
+        }
+
         public override void Paint(Graphics aGraphics, Control aControl)
         {
             // The fill goes first so the border drawn next is not covered by it.

@@ -17,6 +17,19 @@ namespace quavono
 		private Point _SeparatorStartPoint;
 		private Point _SeparatorEndPoint;
 
+		public override void Prepare(Graphics aGraphics, Control aControl)
+		{
+			_Separator = (HorizontalToolSeparator)aControl;
+			_Colors = _Separator.Colors;
+			_Brushes = new ToolSeparatorBrushes(_Colors);
+			_Pens = new ToolSeparatorPens(_Colors);
+			_FillRectangle = _Separator.Bounds.AsZeroBasisRectangle;
+			// The line runs the full length through the middle of the bar's thickness.
+			int lY = _FillRectangle.Height / 2;
+			_SeparatorStartPoint = new Point(0, lY);
+			_SeparatorEndPoint = new Point(_FillRectangle.Width - 1, lY);
+		}
+
 		/// <summary>
 		/// Skipped when ShowFill is false, which leaves whatever is already underneath visible.
 		/// </summary>

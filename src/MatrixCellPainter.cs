@@ -260,6 +260,42 @@ public class MatrixCellPainter : Painter
         }
     }
 
+    public override void Prepare(Graphics aGraphics, Control aControl)
+    {
+        _MatrixCell = (MatrixCell)aControl;
+        _Colors = _MatrixCell.Colors;
+        _Text = _MatrixCell.Text;
+        _Font = _MatrixCell.Font;
+        _Brushes = new MatrixCellBrushes(_Colors);
+        _Pens = new MatrixCellPens(_Colors);
+
+        _FillRectangle = _MatrixCell.Bounds.AsZeroBasisRectangle;
+        _BorderRectangle = _MatrixCell.Bounds.AsZeroBasisDrawRectangle;
+        _TextLocation = _MatrixCell.TextLocation;
+        _TranslateTransform = _MatrixCell.TranslateTransform;
+        if (_MatrixCell.Image != null) {
+            // The image keeps its own size, centred in the cell.
+            Size lSize = _MatrixCell.Image.Size;
+            _ImageRectangle = new Rectangle(
+                (_FillRectangle.Width - lSize.Width) / 2,
+                (_FillRectangle.Height - lSize.Height) / 2,
+                lSize.Width,
+                lSize.Height);
+        }
+
+        // The cells of a row share one outline: only the first column draws its left side and
+        // only the last visible column its right side.
+        _PaintHotLeftBorder = _MatrixCell.Column.IsFirst;
+        _PaintHotRightBorder = _MatrixCell.Column.IsLastVisible;
+        _PaintLeftFocusLine = _PaintHotLeftBorder;
+        _PaintRightFocusLine = _PaintHotRightBorder;
+        _FocusRectangle = _BorderRectangle;
+        _TopLeftFocusPoint = new Point(_BorderRectangle.Left, _BorderRectangle.Top);
+        _TopRightFocusPoint = new Point(_BorderRectangle.Right, _BorderRectangle.Top);
+        _BottomLeftFocusPoint = new Point(_BorderRectangle.Left, _BorderRectangle.Bottom);
+        _BottomRightFocusPoint = new Point(_BorderRectangle.Right, _BorderRectangle.Bottom);
+    }
+
     /// <summary>
     /// Order matters: each step draws over the one before, so text and focus lines stay on top of
     /// the fill and border.

@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Drawing.Text;
 
 namespace quavono
 {
@@ -35,6 +36,31 @@ public class MenuButtonPainter : Painter
     #endregion
 
     #region Functions
+
+    public override void Prepare(Graphics aGraphics, Control aControl)
+    {
+        _MenuButton = (MenuButton)aControl;
+        _Colors = _MenuButton.Colors;
+        _Brushes = new MenuButtonBrushes(_Colors);
+        _Pens = new MenuButtonPens(_Colors);
+
+        _FillRectangle = _MenuButton.Bounds.AsZeroBasisRectangle;
+        _BorderRectangle = _MenuButton.Bounds.AsZeroBasisDrawRectangle;
+        _TextLocation = _MenuButton.TextLocation;
+        _TranslateTransform = _MenuButton.TranslateTransform;
+        _PopupWidth = _MenuButton.PopupWidth;
+
+        _TopLeft = new Point(_BorderRectangle.Left, _BorderRectangle.Top);
+        _TopRight = new Point(_BorderRectangle.Right, _BorderRectangle.Top);
+        _BottomLeft = new Point(_BorderRectangle.Left, _BorderRectangle.Bottom);
+        _BottomRight = new Point(_BorderRectangle.Right, _BorderRectangle.Bottom);
+
+        // The text keeps its ampersand, which the format draws as the accelerator's underline.
+        _Text = _MenuButton.Menu.Text;
+        _Font = _MenuButton.Font;
+        _StringFormat = new StringFormat();
+        _StringFormat.HotkeyPrefix = HotkeyPrefix.Show;
+    }
 
     public override void Paint(Graphics aGraphics, Control aControl)
     {

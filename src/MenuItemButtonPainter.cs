@@ -1,5 +1,6 @@
 using System.Drawing ;
 using System.Drawing.Drawing2D ;
+using System.Drawing.Text ;
 
 namespace quavono {
 	/// <summary>
@@ -32,6 +33,60 @@ namespace quavono {
 		Point		_ShortcutKeyTextLocation ;
 		Point		_TranslateTransform ;
 		Point		_ShortcutKeyTranslateTransform ;
+
+		public override void Prepare(Graphics aGraphics , Control aControl) {
+			_MenuItemButton = (MenuItemButton)aControl ;
+			_Colors = _MenuItemButton.Colors ;
+			_Brushes = new MenuItemButtonBrushes(_Colors) ;
+			_Pens = new MenuItemButtonPens(_Colors) ;
+			_Style = _MenuItemButton.Style ;
+			MenuItem	lMenuItem = _MenuItemButton.MenuItem ;
+
+			// The text keeps its ampersand, which the format draws as the accelerator's underline.
+			_Text = lMenuItem.Text ;
+			_Font = _MenuItemButton.Font ;
+			_StringFormat = new StringFormat() ;
+			_StringFormat.HotkeyPrefix = HotkeyPrefix.Show ;
+			if (HasShortcutKey) {
+				_ShortcutKeyText = lMenuItem.ShortcutKey.DisplayText ;
+			}
+			_TextBrush = SelectTextBrush() ;
+			_TextLocation = _MenuItemButton.TextLocation ;
+			_TranslateTransform = _MenuItemButton.TranslateTransform ;
+			_ShortcutKeyTextLocation = _MenuItemButton.ShortcutKeyTextLocation ;
+			_ShortcutKeyTranslateTransform = _MenuItemButton.ShortcutKeyTranslateTransform ;
+
+			_FillRectangle = _MenuItemButton.Bounds.AsZeroBasisRectangle ;
+			_BorderRectangle = _MenuItemButton.Bounds.AsZeroBasisDrawRectangle ;
+			_ImageStripRectangle = new Rectangle(0 , 0 , _Style.ImageStripWidth , _FillRectangle.Height) ;
+			_SideCarArrowRectangle = new Rectangle(_FillRectangle.Width - _Style.SideCarArrowStripWidth , 0 , _Style.SideCarArrowStripWidth , _FillRectangle.Height) ;
+
+			// The check box sits in the image strip, in from the left by its offset and centred
+			// vertically; the border rectangle is one pixel smaller, as DrawRectangle needs.
+			_CheckBoxFillRectangle = new Rectangle(_Style.MenuItemCheckBoxOffset , (_FillRectangle.Height - _Style.MenuItemCheckBoxHeight) / 2 , _Style.MenuItemCheckBoxWidth , _Style.MenuItemCheckBoxHeight) ;
+			_CheckBoxBorderRectangle = new Rectangle(_CheckBoxFillRectangle.Location , new Size(_CheckBoxFillRectangle.Width - 1 , _CheckBoxFillRectangle.Height - 1)) ;
+
+			// Two polylines one pixel apart give a checkmark two pixels thick, centred in the box.
+			int		lX = _CheckBoxFillRectangle.Left + _CheckBoxFillRectangle.Width / 2 ;
+			int		lY = _CheckBoxFillRectangle.Top + _CheckBoxFillRectangle.Height / 2 ;
+			_CheckmarkLine1 = new Point[] {new Point(lX - 3 , lY - 1) , new Point(lX - 1 , lY + 1) , new Point(lX + 3 , lY - 3)} ;
+			_CheckmarkLine2 = new Point[] {new Point(lX - 3 , lY) , new Point(lX - 1 , lY + 2) , new Point(lX + 3 , lY - 2)} ;
+
+			// As on tool buttons: the hot image (with its shadow) when hot, the faded one when
+			// enabled and the greyed one when disabled, centred on the check box.
+			if (IsDisabled) {
+				_Image = lMenuItem.GeneratedImages.Disabled ;
+			}
+			else if (IsHot) {
+				_Image = lMenuItem.GeneratedImages.Hot ;
+			}
+			else {
+				_Image = lMenuItem.GeneratedImages.Normal ;
+			}
+			if (_Image != null) {
+				_ImageLocation = new Point(lX - _Image.Width / 2 , lY - _Image.Height / 2) ;
+			}
+		}
 
 		public override void Paint(Graphics aGraphics , Control aControl) {
 

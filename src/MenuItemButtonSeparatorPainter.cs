@@ -17,6 +17,21 @@ namespace quavono {
 		Point		_StartPoint ;
 		Point		_EndPoint ;
 
+		public override void Prepare(Graphics aGraphics , Control aControl) {
+			_MenuItemButtonSeparator = (MenuItemButtonSeparator)aControl ;
+			_Style = _MenuItemButtonSeparator.Style ;
+			_Colors = _MenuItemButtonSeparator.Colors ;
+			_Brushes = new MenuItemButtonBrushes(_Colors) ;
+			_Pens = new MenuItemButtonPens(_Colors) ;
+			_FillRectangle = _MenuItemButtonSeparator.Bounds.AsZeroBasisRectangle ;
+			_ImageStripRectangle = new Rectangle(0 , 0 , _Style.ImageStripWidth , _FillRectangle.Height) ;
+			// The line starts where the item texts start and ends with the items, which are one pixel
+			// narrower than a separator.
+			int		lY = _FillRectangle.Height / 2 ;
+			_StartPoint = new Point(_Style.ImageStripWidth + _Style.ImageStripSeparation , lY) ;
+			_EndPoint = new Point(_FillRectangle.Width - 2 , lY) ;
+		}
+
 		public override void Paint(Graphics aGraphics , Control aControl) {
 			aGraphics.FillRectangle(_Brushes.Fill , _FillRectangle) ;
 			aGraphics.FillRectangle(_Brushes.ImageStrip , _ImageStripRectangle) ;

@@ -20,6 +20,24 @@ namespace quavono {
 		Point					_ButtonAccentStart ;
 		Point					_ButtonAccentEnd ;
 
+		public override void Prepare(Graphics aGraphics , Control aControl) {
+			_Popup = (MenuPopup)aControl ;
+			_Style = _Popup.Style ;
+			_Colors = _Popup.Colors ;
+			_Brushes = new MenuPopupBrushes(_Colors) ;
+			_Pens = new MenuPopupPens(_Colors) ;
+			_FillRectangle = _Popup.Bounds.AsZeroBasisRectangle ;
+			_BorderRectangle = _Popup.Bounds.AsZeroBasisDrawRectangle ;
+			_MenuButtonWidth = _Popup.MenuButtonWidth ;
+			// The strip colour fills the column between the left border and the items.
+			_ImageStripTopLeft = new Point(1 , 1) ;
+			_ImageStripBottomLeft = new Point(1 , _BorderRectangle.Bottom - 1) ;
+			// Under the menu button the top border takes the button's displayed fill, all but the
+			// two pixels that carry on the button's sides.
+			_ButtonAccentStart = new Point(1 , 0) ;
+			_ButtonAccentEnd = new Point(_MenuButtonWidth - 2 , 0) ;
+		}
+
 		public override void Paint(Graphics aGraphics , Control aControl) {
 			aGraphics.FillRectangle(_Brushes.Fill , _FillRectangle) ;
 			aGraphics.DrawRectangle(_Pens.Border , _BorderRectangle) ;

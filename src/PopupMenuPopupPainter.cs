@@ -18,6 +18,20 @@ namespace quavono
 		private Point _StartPoint;
 		private Point _EndPoint;
 		
+		public override void Prepare(Graphics aGraphics, Control aControl)
+		{
+			_Popup = (PopupMenuPopup)aControl;
+			_Style = _Popup.Style;
+			_Colors = _Popup.Colors;
+			_Brushes = new PopupMenuPopupBrushes(_Colors);
+			_Pens = new PopupMenuPopupPens(_Colors);
+			_FillRectangle = _Popup.Bounds.AsZeroBasisRectangle;
+			_BorderRectangle = _Popup.Bounds.AsZeroBasisDrawRectangle;
+			// The strip colour fills the column between the left border and the items.
+			_StartPoint = new Point(1, 1);
+			_EndPoint = new Point(1, _BorderRectangle.Bottom - 1);
+		}
+		
 		public override void Paint(Graphics aGraphics, Control aControl)
 		{
 			// The border is drawn last so neither the fill nor the strip line covers it.

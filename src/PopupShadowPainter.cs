@@ -110,6 +110,32 @@ namespace quavono
 		private Point _HorizontalShadowLineStartPoint;
 		private Point _HorizontalShadowLineEndPoint;
 		
+		public override void Prepare(Graphics aGraphics, Control aControl)
+		{
+			_PopupShadow = (PopupShadow)aControl;
+			Popup lPopup = _PopupShadow.Popup;
+			_ShadowThickness = lPopup.ShadowThickness;
+			_HorizontalOffsetShadow = lPopup.HorizontalOffsetShadow;
+			_VerticalOffsetShadow = lPopup.VerticalOffsetShadow;
+			_PopupSize = lPopup.Bounds.Size;
+
+			// The strips lie along the right and bottom edges of the shadow's own bounds. An offset
+			// edge starts after its 4 by 4 corner; an edge that is not offset starts at 0, level with
+			// the popup.
+			Size lSize = _PopupShadow.Bounds.Size;
+			int lRight = lSize.Width - _ShadowThickness;
+			int lBottom = lSize.Height - _ShadowThickness;
+			int lTop = _VerticalOffsetShadow ? 4 : 0;
+			int lLeft = _HorizontalOffsetShadow ? 4 : 0;
+			_TopRightShadowPoint = new Point(lRight, 0);
+			_BottomRightShadowPoint = new Point(lRight, lBottom);
+			_BottomLeftShadowPoint = new Point(0, lBottom);
+			_VerticalShadowLineStartPoint = new Point(lRight, lTop);
+			_VerticalShadowLineEndPoint = new Point(lRight, lBottom - 1);
+			_HorizontalShadowLineStartPoint = new Point(lLeft, lBottom);
+			_HorizontalShadowLineEndPoint = new Point(lRight - 1, lBottom);
+		}
+
 		public override void Paint(Graphics aGraphics, Control aControl)
 		{
 			DrawVerticalShadowLines(aGraphics);

@@ -20,6 +20,20 @@ namespace quavono
 		private Point _ControlAccentStart;
 		private Point _ControlAccentEnd;
 
+		public override void Prepare(Graphics aGraphics, Control aControl)
+		{
+			_Popup = (ToolDropDownPopup)aControl;
+			_Colors = _Popup.Colors;
+			_Brushes = new DropDownPopupBrushes(_Colors);
+			_Pens = new DropDownPopupPens(_Colors);
+			_FillRectangle = _Popup.Bounds.AsZeroBasisRectangle;
+			_BorderRectangle = _Popup.Bounds.AsZeroBasisDrawRectangle;
+			_ControlWidth = _Popup.ControlWidth;
+			// The accent runs along the top edge under the tool, between the border's corner pixels.
+			_ControlAccentStart = new Point(1, 0);
+			_ControlAccentEnd = new Point(_ControlWidth - 2, 0);
+		}
+
 		public override void Paint(Graphics aGraphics, Control aControl)
 		{
 			aGraphics.FillRectangle(_Brushes.Fill, _FillRectangle);

@@ -17,6 +17,19 @@ namespace quavono
 		private Point _SeparatorStartPoint;
 		private Point _SeparatorEndPoint;
 
+		public override void Prepare(Graphics aGraphics, Control aControl)
+		{
+			_Separator = (VerticalToolSeparator)aControl;
+			_Colors = _Separator.Colors;
+			_Brushes = new ToolSeparatorBrushes(_Colors);
+			_Pens = new ToolSeparatorPens(_Colors);
+			_FillRectangle = _Separator.Bounds.AsZeroBasisRectangle;
+			// The line runs the full length through the middle of the bar's thickness.
+			int lX = _FillRectangle.Width / 2;
+			_SeparatorStartPoint = new Point(lX, 0);
+			_SeparatorEndPoint = new Point(lX, _FillRectangle.Height - 1);
+		}
+
 		protected void PaintFill(Graphics aGraphics)
 		{
 			if (_Colors.ShowFill)
