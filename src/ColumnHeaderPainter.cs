@@ -58,6 +58,18 @@ namespace quavono
          }
       }
 
+      public override void Prepare(Graphics aGraphics, Control aControl)
+      {
+         _ColumnHeader = (ColumnHeader)aControl;
+         _Colors = _ColumnHeader.Colors;
+         _Brushes = new ColumnHeaderBrushes(_Colors);
+         _Pens = new ColumnHeaderPens(_Colors);
+         _FillRectangle = _ColumnHeader.Bounds.AsZeroBasisRectangle;
+         // The separator runs along the bottom row of pixels, under the rows that follow.
+         _SeparatorStartPoint = new Point(0, _FillRectangle.Bottom - 1);
+         _SeparatorEndPoint = new Point(_FillRectangle.Right - 1, _FillRectangle.Bottom - 1);
+      }
+
       public override void Paint(Graphics aGraphics, Control aControl)
       {
          PaintFill(aGraphics);

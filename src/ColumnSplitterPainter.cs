@@ -57,6 +57,18 @@ namespace quavono
          }
       }
 
+      public override void Prepare(Graphics aGraphics, Control aControl)
+      {
+         _ColumnSplitter = (ColumnSplitter)aControl;
+         _Colors = _ColumnSplitter.Colors;
+         _Brushes = new ColumnSplitterBrushes(_Colors);
+         _Pens = new ColumnSplitterPens(_Colors);
+         _FillRectangle = _ColumnSplitter.Bounds.AsZeroBasisRectangle;
+         // The separator runs down the splitter's right-most pixel column, next to the next column.
+         _SeparatorStartPoint = new Point(_FillRectangle.Right - 1, 0);
+         _SeparatorEndPoint = new Point(_FillRectangle.Right - 1, _FillRectangle.Bottom - 1);
+      }
+
       public override void Paint(Graphics aGraphics, Control aControl)
       {
          PaintFill(aGraphics);

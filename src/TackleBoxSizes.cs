@@ -139,6 +139,36 @@ public class TackleBoxSizes
     public readonly int VerticalShutterWidth;
 
     public readonly int HorizontalShutterHeight;
+
+    /// <summary>
+    /// Pixel sizes of the standard look; the shutter sizes match a divider's thickness.
+    /// </summary>
+    public TackleBoxSizes()
+    {
+        CheckBoxWidth = 13; CheckBoxHeight = 13; CheckBoxMargin = 2; CheckBoxTextSeparation = 4;
+        CheckBoxTextLeft = CheckBoxMargin + CheckBoxWidth + CheckBoxTextSeparation; CheckBoxTextTop = 1;
+        ColumnButtonHeight = 20; ColumnButtonMargin = 4; ColumnHeaderHeight = 20; ColumnSplitterHeight = 20;
+        ControlShadowThickness = 4;
+        DropDownCount = 8;
+        DropDownListTextLeftMargin = 3; DropDownListTextTopMargin = 3; DropDownListTextRightMargin = 3; DropDownListTextBottomMargin = 3;
+        DropDownButtonWidth = 17; DropDownButtonHeight = 21;
+        LabelWidth = 100; LabelHeight = 21; LabelMargin = 2;
+        ListBoxRowMargin = 2;
+        ListViewWidth = 240; ListViewHeight = 160; ListViewRowHeight = 18; ListViewIconColumnWidth = 20; ListViewCellMargin = 4;
+        RadioButtonCircleWidth = 12; RadioButtonCircleHeight = 12; RadioButtonMargin = 2; RadioButtonTextSeparation = 4;
+        RadioButtonTextLeft = RadioButtonMargin + RadioButtonCircleWidth + RadioButtonTextSeparation; RadioButtonTextTop = 1;
+        SystemButtonWidth = 16; SystemButtonHeight = 14;
+        TextBoxWidth = 120; TextBoxHeight = 21; TextBoxMinimumHeight = 21; TextBoxMinimumWidth = 20;
+        TextBoxEditOffset = new Point(3, 3);
+        TextBoxLeftMargin = 2; TextBoxTopMargin = 2; TextBoxRightMargin = 2; TextBoxBottomMargin = 2;
+        TextBoxErrorMargin = 16;
+        TextBoxDropDownLeftMargin = 2; TextBoxDropDownTopMargin = 2; TextBoxDropDownRightMargin = 2; TextBoxDropDownBottomMargin = 2;
+        TextBoxDropDownEditOffset = new Point(3, 3);
+        TextButtonWidth = 75; TextButtonHeight = 23;
+        ToolbarHeight = 26; ToolSeparatorWidth = 6; ToolButtonWidth = 23; ToolButtonHeight = 22;
+        UpDownShutterHeight = 7; VerticalShutterWidth = 7; HorizontalShutterHeight = 7;
+    }
+
 }
 
 }

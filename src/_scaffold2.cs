@@ -4,8 +4,6 @@ public class SLIME : System.Windows.Forms.IMessageFilter { FormAdapter _F; publi
 public class ResizeCycle { public ResizeCycle(object a){} public void Start(){} public void Resize(int a,int b){} public void End(){} }
 public class SetCursorTunnel { public SetCursorTunnel(object a){} public void SetCursor(){} }
 public class StopWatch { public int InitialDelay; public int BuzzLimit; public void Start(){} public void Stop(){} public event StopWatchDelegate Buzz; public event StopWatchDelegate Completed; }
-public class ColumnHeader : Control { public dynamic Colors, IGetShowIcons, ColumnSplitterModel, Buttons, Splitters; public bool AllowSort; public event ColumnWidthChangeCompleteDelegate ColumnWidthChangeComplete; public void Clear(){} public void Initialize(object a){} }
-public class ColumnButton : Control { public dynamic Colors, Text, Font; public bool Selected; }
 public class ColorPicker : Control { public ColorPicker(object a){} public dynamic Colors, CustomRowControl; public event MoreColorsSelectedDelegate MoreColorsSelected; public event ColorPickerColorSelectedDelegate ColorSelected; }
 public class ColorSwatch : Control { public dynamic Colors, Color; public bool Selected; }
 public class ColorRowControl : Control {}
