@@ -442,7 +442,7 @@ namespace quavono
 		{
 			// The raw key code is mapped to this program's KeyValue; a key with no Key object
 			// yields null and is ignored by the callers.
-			System.Windows.Forms.Keys lKeys = (System.Windows.Forms.Keys)ea.KeyValue;
+			System.Windows.Forms.Keys lKeys = ea.KeyCode;
 			KeyValue lKeyValue = KeyValueConverter.Convert( lKeys ); 
 			return _Keys[ lKeyValue ];
 		}

@@ -31,5 +31,33 @@ namespace quavono.Tests
 				lForm.WindowsForm.Close();
 			}
 		}
+
+		[Fact]
+		public void ShortcutKeyPressedWithItsModifierSelectsMenuItem()
+		{
+			ApplicationForm lForm = new ApplicationForm();
+			try
+			{
+				MenuModel lMenuModel = new MenuModel();
+				Menu lMenu = new Menu("&File");
+				MenuItem lItem = new MenuItem("&Hello", new ShortcutKey(KeyValue.Ctrl, KeyValue.H));
+				int lSelected = 0;
+				lItem.Selected += delegate(MenuItem aMenuItem) { lSelected++; };
+				lMenu.MenuItems.Add(lItem);
+				lMenuModel.Menus.Add(lMenu);
+				lForm.ControlOverlay = GridBagLayouts.Finial;
+				lForm.MenuModel = lMenuModel;
+				lForm.Show();
+
+				// As the window delivers them: each key's data carries the modifiers held.
+				lForm.Keyboard.Down(new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.ControlKey | System.Windows.Forms.Keys.Control));
+				lForm.Keyboard.Down(new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.H | System.Windows.Forms.Keys.Control));
+				Assert.Equal(1, lSelected);
+			}
+			finally
+			{
+				lForm.WindowsForm.Close();
+			}
+		}
 	}
 }
