@@ -19,7 +19,7 @@ namespace quavono.Tests
 			aForm.Show();
 			System.Windows.Forms.Application.DoEvents();
 			aUser = new FakeUser((FormAdapter)aForm.WindowsForm);
-			lDropDown.ShowPopup();
+			aUser.LeftClick(lDropDown.DropDownButton);
 			System.Windows.Forms.Application.DoEvents();
 			return lDropDown;
 		}
@@ -63,9 +63,9 @@ namespace quavono.Tests
 			lUser.LeftClick(lSwatch);
 			bool lNoColor = false;
 			lDropDown.ColorSelected += delegate(ColorDropDown aDropDown, Color aColor, bool aNoColor) { lNoColor = aNoColor; };
-			lDropDown.ShowPopup();
+			lUser.LeftClick(lDropDown.DropDownButton);
 
-			Click(Picker(lDropDown).NoColorButton);
+			lUser.LeftClick(Picker(lDropDown).NoColorButton);
 
 			Assert.True(lNoColor);
 			Assert.False(lSwatch.Selected);

@@ -11,8 +11,6 @@ namespace quavono.Tests
 			aForm.Bounds.Size = new Size(640, 480);
 			aForm.ControlOverlay = aLayout;
 			aForm.Show();
-			// Painting is not under test here (and painters of other parts may still throw).
-			aForm.PaintDeck.Lock(aForm);
 			System.Windows.Forms.Application.DoEvents();
 		}
 
