@@ -97,11 +97,15 @@ namespace quavono
 				// dropped.
 				_FormAdapter.EatNextPaint = true;
 			}
-			else if (lDelta != Size.Empty && _FormAdapter.Visible)
+			else if (lDelta != Size.Empty)
 			{
-				// A hidden form is laid out when it is shown: its handle can be made while its
-				// Bounds are being set, and RestoreSize must not set them then.
-				if (_Mode != null)
+				if (!_FormAdapter.Visible)
+				{
+					// A hidden form's overlays take its client size at once; its Bounds are left
+					// alone, as its handle can be made while they are being set.
+					_FormAdapter.Initialize();
+				}
+				else if (_Mode != null)
 				{
 					_Mode.Resize(lDelta);
 				}

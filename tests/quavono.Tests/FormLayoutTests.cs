@@ -25,6 +25,8 @@ namespace quavono.Tests
 				foreach (Cell lCell in lLayout.Cells)
 					lUnion = lUnion.IsEmpty ? lCell.Bounds.AsRectangle : Rectangle.Union(lUnion, lCell.Bounds.AsRectangle);
 				Assert.Equal(new Rectangle(Point.Empty, lForm.WindowsForm.ClientSize), lUnion);
+				// Popups may open anywhere on the form.
+				Assert.Equal(lForm.WindowsForm.ClientSize, lForm.PopupOverlay.Bounds.Size);
 			}
 			finally
 			{
