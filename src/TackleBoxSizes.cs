@@ -157,7 +157,7 @@ public class TackleBoxSizes
         ListViewWidth = 240; ListViewHeight = 160; ListViewRowHeight = 18; ListViewIconColumnWidth = 20; ListViewCellMargin = 4;
         RadioButtonCircleWidth = 12; RadioButtonCircleHeight = 12; RadioButtonMargin = 2; RadioButtonTextSeparation = 4;
         RadioButtonTextLeft = RadioButtonMargin + RadioButtonCircleWidth + RadioButtonTextSeparation; RadioButtonTextTop = 1;
-        SystemButtonWidth = 16; SystemButtonHeight = 14;
+        SystemButtonWidth = 75; SystemButtonHeight = 23;
         TextBoxWidth = 120; TextBoxHeight = 21; TextBoxMinimumHeight = 21; TextBoxMinimumWidth = 20;
         TextBoxEditOffset = new Point(3, 3);
         TextBoxLeftMargin = 2; TextBoxTopMargin = 2; TextBoxRightMargin = 2; TextBoxBottomMargin = 2;
