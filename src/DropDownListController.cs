@@ -296,7 +296,7 @@ namespace quavono
 				_Calibrating = true;
 				// Cache mode batches painting; EndCacheMode in finally always balances it, even if
 				// a step throws.
-				_DropDownList.PaintDeck.StartCacheMode();
+				_DropDownList.PaintDeck?.StartCacheMode();
 
 				// prevent the contained popup from refreshing itself
 				((IBoundsChangedRefresher)_Popup).Refresher.Enabled = false;
@@ -328,7 +328,7 @@ namespace quavono
 				finally
 				{
 					((IBoundsChangedRefresher)_Popup).Refresher.Enabled = true;
-					_DropDownList.PaintDeck.EndCacheMode();
+					_DropDownList.PaintDeck?.EndCacheMode();
 					_Calibrating = false;
 				}
 			}
@@ -341,7 +341,7 @@ namespace quavono
 			if (!_Calibrating)
 			{
 				_Calibrating = true;
-				_DropDownList.PaintDeck.StartCacheMode();
+				_DropDownList.PaintDeck?.StartCacheMode();
 
 				// prevent the contained popup from refreshing itself
 				((IBoundsChangedRefresher)_Popup).Refresher.Enabled = false;
@@ -383,7 +383,7 @@ namespace quavono
 				finally
 				{
 					((IBoundsChangedRefresher)_Popup).Refresher.Enabled = true;
-					_DropDownList.PaintDeck.EndCacheMode();
+					_DropDownList.PaintDeck?.EndCacheMode();
 					_Calibrating = false;
 				}
 			}
@@ -582,7 +582,7 @@ namespace quavono
 				// Re-entry is blocked because setting bounds below raises the size events that
 				// call back here.
 				_Calibrating = true;
-				_DropDownList.PaintDeck.StartCacheMode();
+				_DropDownList.PaintDeck?.StartCacheMode();
 
 				// prevent the contained popup from refreshing itself
 				((IBoundsChangedRefresher)_Popup).Refresher.Enabled = false;
@@ -633,7 +633,7 @@ namespace quavono
 				{
 					((IBoundsChangedRefresher)_DropDownList).Refresher.Enabled = true;
 					((IBoundsChangedRefresher)_Popup).Refresher.Enabled = true;
-					_DropDownList.PaintDeck.EndCacheMode();
+					_DropDownList.PaintDeck?.EndCacheMode();
 					_Calibrating = false;
 				}
 			}

@@ -59,7 +59,7 @@ namespace quavono
             // Runs on the AutoSize.Width flag, not a height flag.
             if (this.TextBoxDropDown.AutoSize.Width == true)
             {
-                this.TextBoxDropDown.PaintDeck.StartCacheMode();
+                this.TextBoxDropDown.PaintDeck?.StartCacheMode();
 
                 // The shadow is hidden before resizing and shown after it is rebuilt, so it never
                 // draws at the old size.
@@ -82,7 +82,7 @@ namespace quavono
                     Shadow.Show();
                 }
 
-                this.TextBoxDropDown.PaintDeck.EndCacheMode();
+                this.TextBoxDropDown.PaintDeck?.EndCacheMode();
             }
         }
 

@@ -96,7 +96,7 @@ namespace quavono
         {
             if (this.TextBoxDropDown.AutoSize.Width == true)
             {
-                this.TextBoxDropDown.PaintDeck.StartCacheMode();
+                this.TextBoxDropDown.PaintDeck?.StartCacheMode();
 
                 if (this.TextBox.Editing == true)
                     Shadow.Hide();
@@ -114,7 +114,7 @@ namespace quavono
                     Shadow.Show();
                 }
                 
-                this.TextBoxDropDown.PaintDeck.EndCacheMode(); 
+                this.TextBoxDropDown.PaintDeck?.EndCacheMode(); 
             }
         }
 

@@ -80,7 +80,7 @@ namespace quavono
         {
             if (this.TextBoxDropDown.AutoWidthPopup == true)
             {
-                this.TextBoxDropDown.PaintDeck.StartCacheMode();
+                this.TextBoxDropDown.PaintDeck?.StartCacheMode();
 
                 if (this.TextBox.Editing == true)
                     Shadow.Hide();
@@ -102,7 +102,7 @@ namespace quavono
                 if (this.TextBox.Editing == false)
                     TextBoxDropDown.Refresh();
 
-                this.TextBoxDropDown.PaintDeck.EndCacheMode(); 
+                this.TextBoxDropDown.PaintDeck?.EndCacheMode(); 
             }
         }
 

@@ -75,7 +75,7 @@ namespace quavono
 
         protected override void Calibrate()
         {
-            this.TextBoxDropDown.PaintDeck.StartCacheMode();
+            this.TextBoxDropDown.PaintDeck?.StartCacheMode();
             this.TextBox.Controller.ParentCalibrating = true;
             this.ListBox.ParentCalibrating = true;
 
@@ -93,7 +93,7 @@ namespace quavono
             this.ListBox.ParentCalibrating = false;
 
             this.TextBox.Controller.ParentCalibrating = false;
-            this.TextBoxDropDown.PaintDeck.EndCacheMode();   
+            this.TextBoxDropDown.PaintDeck?.EndCacheMode();   
         }
 
         #endregion

@@ -43,7 +43,7 @@ namespace quavono
 
         protected override void Calibrate()
         {
-            TextBoxDropDown.PaintDeck.StartCacheMode();
+            TextBoxDropDown.PaintDeck?.StartCacheMode();
 
             if (TextBox.Editing == true)
                 Shadow.Hide();
@@ -62,7 +62,7 @@ namespace quavono
                 Shadow.Show();
             }
             
-            TextBoxDropDown.PaintDeck.EndCacheMode();
+            TextBoxDropDown.PaintDeck?.EndCacheMode();
         }
         #endregion
     }

@@ -31,7 +31,7 @@ namespace quavono
 
 		protected override void Calibrate()
 		{
-			TextBoxDropDown.PaintDeck.StartCacheMode();
+			TextBoxDropDown.PaintDeck?.StartCacheMode();
 
 			if (TextBox.Editing)
 			{
@@ -53,7 +53,7 @@ namespace quavono
 				Shadow.Show();
 			}
 
-			TextBoxDropDown.PaintDeck.EndCacheMode();
+			TextBoxDropDown.PaintDeck?.EndCacheMode();
 		}
 	}
 }

@@ -31,7 +31,7 @@ namespace quavono
 
 		protected override void Calibrate()
 		{
-			TextBoxDropDown.PaintDeck.StartCacheMode();
+			TextBoxDropDown.PaintDeck?.StartCacheMode();
 
 			// Margins go to the inner text box first, because auto height and width are measured
 			// with them.
@@ -73,7 +73,7 @@ namespace quavono
 				DropDownPopup.Refresh();
 			}
 
-			TextBoxDropDown.PaintDeck.EndCacheMode();
+			TextBoxDropDown.PaintDeck?.EndCacheMode();
 		}
 	}
 }

@@ -17,7 +17,7 @@ namespace quavono
 				TextBoxDropDown.Text = string.Empty;
 			}
 
-			TextBoxDropDown.PaintDeck.StartCacheMode();
+			TextBoxDropDown.PaintDeck?.StartCacheMode();
 
 			// ParentCalibrating is on while the inner text box takes the text.
 			TextBox.Controller.ParentCalibrating = true;
@@ -30,7 +30,7 @@ namespace quavono
 
 			TextBox.Controller.ParentCalibrating = false;
 
-			TextBoxDropDown.PaintDeck.EndCacheMode();
+			TextBoxDropDown.PaintDeck?.EndCacheMode();
 
 			// Raised after EndCacheMode, once painting is done.
 			Controller.TriggerTextChanged();

@@ -161,7 +161,7 @@ namespace quavono
 
 		protected override void Calibrate()
 		{			
-			TextBoxDropDown.PaintDeck.StartCacheMode();
+			TextBoxDropDown.PaintDeck?.StartCacheMode();
 
 			// A new model with rows and no selection selects the first row, so the field shows a
 			// value straight away.
@@ -206,7 +206,7 @@ namespace quavono
 
 			TextBoxDropDown.Refresh();
 
-			TextBoxDropDown.PaintDeck.EndCacheMode();
+			TextBoxDropDown.PaintDeck?.EndCacheMode();
 		}
 	}
 }

@@ -84,7 +84,7 @@ namespace quavono
 
 		protected override void Calibrate()
 		{
-			TextBoxDropDown.PaintDeck.StartCacheMode();
+			TextBoxDropDown.PaintDeck?.StartCacheMode();
 
 			if (TextBox.Editing)
 			{
@@ -106,7 +106,7 @@ namespace quavono
 				Shadow.Show();
 			}
 
-			TextBoxDropDown.PaintDeck.EndCacheMode();
+			TextBoxDropDown.PaintDeck?.EndCacheMode();
 		}
 	}
 }

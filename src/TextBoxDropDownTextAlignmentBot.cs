@@ -4,7 +4,7 @@ namespace quavono
 	{
 		protected override void Calibrate()
 		{
-			TextBoxDropDown.PaintDeck.StartCacheMode();
+			TextBoxDropDown.PaintDeck?.StartCacheMode();
 
 			// Both children are marked as parent-calibrating, so taking the alignment is treated
 			// as a change from the parent.
@@ -26,7 +26,7 @@ namespace quavono
 			ListBox.ParentCalibrating = false;
 			TextBox.Controller.ParentCalibrating = false;
 
-			TextBoxDropDown.PaintDeck.EndCacheMode();
+			TextBoxDropDown.PaintDeck?.EndCacheMode();
 		}
 	}
 }

@@ -68,7 +68,7 @@ namespace quavono
 
 		protected override void Calibrate()
 		{
-			TextBoxDropDown.PaintDeck.StartCacheMode();
+			TextBoxDropDown.PaintDeck?.StartCacheMode();
 
 			TextBox.Controller.ParentCalibrating = true;
 
@@ -94,7 +94,7 @@ namespace quavono
 
 			TextBox.Controller.ParentCalibrating = false;
 
-			TextBoxDropDown.PaintDeck.EndCacheMode();
+			TextBoxDropDown.PaintDeck?.EndCacheMode();
 
 			// TextChanged is raised on every call, whether or not a row matched.
 			Controller.TriggerTextChanged();

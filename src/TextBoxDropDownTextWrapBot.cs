@@ -4,7 +4,7 @@ namespace quavono
 	{		
 		protected override void Calibrate()
 		{
-			TextBoxDropDown.PaintDeck.StartCacheMode();
+			TextBoxDropDown.PaintDeck?.StartCacheMode();
 			
 			// ParentCalibrating is on while the inner text box takes the wrap setting.
 			TextBox.Controller.ParentCalibrating = true;
@@ -12,7 +12,7 @@ namespace quavono
 			TextBoxDropDown.Refresh();
 			TextBox.Controller.ParentCalibrating = false;
 
-			TextBoxDropDown.PaintDeck.EndCacheMode();
+			TextBoxDropDown.PaintDeck?.EndCacheMode();
 		}
 	}
 }

@@ -54,7 +54,7 @@ namespace quavono
 
 		protected override void Calibrate()
 		{
-			TextBoxDropDown.PaintDeck.StartCacheMode();
+			TextBoxDropDown.PaintDeck?.StartCacheMode();
 
 			if (TextBox.Editing)
 			{
@@ -72,7 +72,7 @@ namespace quavono
 				Shadow.Show();
 			}
 			
-			TextBoxDropDown.PaintDeck.EndCacheMode();
+			TextBoxDropDown.PaintDeck?.EndCacheMode();
 		}
 	}
 }
