@@ -4,9 +4,8 @@ using System.Drawing;
 namespace quavono
 {	
 	/// <summary>
-	/// Keeps the pan's scroll position in step with its scroll box. It repaints only what scrolling
-	/// exposes, and subclasses decide what to paint. Events are received only between Attach and
-	/// Detach.
+	/// Keeps the pan's scroll position in step with its scroll box and repaints the pan;
+	/// subclasses decide what to paint. Events are received only between Attach and Detach.
 	/// </summary>
 	public abstract class ScrollRefresher
 	{
@@ -59,37 +58,21 @@ namespace quavono
 		}
 
 		/// <summary>
-		/// aIncrementalDelta is the movement since the last Scroll event. The existing pixels are
-		/// shifted by that much on screen, and then only the newly exposed strip is painted.
+		/// The whole pan is repainted at its new position, with no Windows call, so a thumb drag
+		/// paints under Mono too.
 		/// </summary>
 		private void HorizontalScrollCycleScrollHandler(int aDelta, int aIncrementalDelta)
 		{
 			if(Enabled)
 			{
 				_ScrollBox.Pan.ScrollPosition = _ScrollBox.VirtualScrollPosition;
-				Rectangle scrollBounds = 
-					_ScrollBox.Pan.CalculatedBounds.FormScrolledClipped.AsRectangle;
-				Rectangle sourceBounds = scrollBounds;
-				// The shift runs opposite to the scroll: scrolling right by 5 moves the pixels 5
-				// to the left.
-				DCScroller.ScrollDC(_ScrollBox.Form.CreateGraphics(), -aIncrementalDelta, 0, 
-					scrollBounds, sourceBounds);
-			
-				if(aIncrementalDelta > 0)
-				{
-					ScrollRight(aIncrementalDelta);
-				}
-				else
-				{
-					ScrollLeft(aIncrementalDelta);
-				}
+				RefreshPan();
 			}
 		}
 
 		private void HorizontalScrollCycleCancelHandler()
 		{
-			// A cancelled cycle leaves the shifted pixels out of step, so the whole pan is
-			// repainted.
+			// A cancelled cycle repaints the whole pan at the restored position.
 			if(Enabled)
 			{
 				_ScrollBox.Pan.ScrollPosition = _ScrollBox.VirtualScrollPosition;
@@ -108,18 +91,7 @@ namespace quavono
 			if(Enabled)
 			{
 				_ScrollBox.Pan.ScrollPosition = _ScrollBox.VirtualScrollPosition;
-				Rectangle scrollBounds = _ScrollBox.Pan.CalculatedBounds.FormScrolledClipped.AsRectangle;
-				Rectangle sourceBounds = scrollBounds;
-				DCScroller.ScrollDC(_ScrollBox.Form.CreateGraphics(), 0, -aIncrementalDelta, scrollBounds, 
-					sourceBounds);
-				if(aIncrementalDelta > 0)
-				{
-					ScrollDown(aIncrementalDelta);
-				}
-				else
-				{
-					ScrollUp(aIncrementalDelta);
-				}
+				RefreshPan();
 			}
 		}
 
