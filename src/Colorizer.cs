@@ -30,7 +30,7 @@ namespace quavono
 		
 		public void SystemColorsChanged()
 		{
-			_Colors.SystemColorsChanged();
+			if (_Colors != null) _Colors.SystemColorsChanged();
 		}
 		
 		public ControlColors Colors

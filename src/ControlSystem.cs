@@ -438,6 +438,7 @@ namespace quavono
 		/// </summary>
 		public void SystemColorsChanged()
 		{
+			TackleBox.Colors.SystemColorsChange();
 			_Hub.SystemColorsChanged();
 		}
 

@@ -326,13 +326,11 @@ namespace quavono
 	}
 
 	/// <summary>
-	/// Passes a system colour change to the topmost enabled, visible control under the mouse.
-	/// Overlays pass the change on to their children without ending the search.
+	/// Passes a system colour change to every control, overlays and their children included.
 	/// </summary>
 	public class SystemColorsChangedTunnel
 	{
 		ControlCollection _Controls;
-		Control _Handler;
 
 		public SystemColorsChangedTunnel(ControlCollection aControls)
 		{
@@ -342,37 +340,18 @@ namespace quavono
 		#region Events
 		void SystemColorsChanged(Control aControl)
 		{
-			if (aControl.Enabled && aControl.Visible)
+			if (aControl is IChildren)
 			{
-				// A FormOverlay is searched whatever the mouse position. Other controls are
-				// searched only when the mouse is inside their scrolled bounds.
-				if (aControl is FormOverlay || aControl.CalculatedBounds.Scrolled.Contains(aControl.MouseMovePoint))
-				{
-					// Children are searched first, so the deepest control under the mouse takes
-					// the change before its parent does.
-					if (aControl is IChildren)
-					{
-						ControlCollection lControls = ((IChildren)aControl).Children.Controls;
-						SystemColorsChanged(lControls);
-					}
+				ControlCollection lControls = ((IChildren)aControl).Children.Controls;
+				SystemColorsChanged(lControls);
+			}
 
-					if (_Handler == null)
-					{
-						aControl.SystemColorsChanged();
-						if (!(aControl is FormOverlay))
-						{
-							_Handler = aControl;
-						}
-					}
-				}
-			}				
+			aControl.SystemColorsChanged();
 		}
 
 		void SystemColorsChanged(ControlCollection aControls)
 		{
-			// Walks from the last control to the first, which is from top of the Z order down. The
-			// walk stops as soon as a handler is found.
-			for (int i = aControls.Count - 1; _Handler == null && i > -1; i--)
+			for (int i = aControls.Count - 1; i > -1; i--)
 			{
 				Control lControl = aControls[i];
 				SystemColorsChanged(lControl);
@@ -382,7 +361,6 @@ namespace quavono
 
 		public void SystemColorsChanged()
 		{
-			this._Handler = null;
 			SystemColorsChanged(_Controls);
 		}
 	}

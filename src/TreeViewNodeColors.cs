@@ -19,6 +19,8 @@ namespace quavono
 			_Fill = new HotColorState();
 			_Border = new HotColorState();
 			_Text = new HotColorState();
+			_Fill.Normal = SystemColors.Window;
+			_Text.Normal = SystemColors.WindowText;
 		}
 
 		/// <summary>
