@@ -60,8 +60,9 @@ namespace quavono
 				int zLeft = zIterator.Level * DefaultIndent;
 				zNode.Bounds.Top = zNextTop;
 				zNode.Bounds.Left = zLeft;
-				// The width is the measured text width only and does not include the indent.
-				zNode.Bounds.Width = TextRuler.MeasureWidth(zNode.ToString(), TackleBox.Fonts.Font);
+				// The width reaches the right edge of the text as drawn and does not include the indent.
+				TextMetric zMetric = TextRuler.Measure(zNode.ToString(), TackleBox.Fonts.Font);
+				zNode.Bounds.Width = zMetric.DrawStringOffset.X + zMetric.Size.Width;
 				zNextTop += zNode.Bounds.Height;
 			}
 			// The backdrop and scroll area take the tree's width and the summed row height.
