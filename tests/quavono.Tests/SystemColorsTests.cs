@@ -28,9 +28,17 @@ namespace quavono.Tests
 		public void SystemColorChangeRepaintsButtonsInAndOutOfTheMousesReachInTheSchemeNowSet()
 		{
 			// The topmost key of the path that is missing is made by the test and deleted after it.
+			// Each key is looked for among its parent's subkeys, top down, as under Mono opening
+			// Software makes it.
 			string lCreated = null;
-			for (string lPath = ThemeManagerPath; lPath.Length > 0 && Registry.CurrentUser.OpenSubKey(lPath) == null; lPath = lPath.Substring(0, Math.Max(0, lPath.LastIndexOf('\\'))))
-				lCreated = lPath;
+			string[] lNames = ThemeManagerPath.Split('\\');
+			RegistryKey lParent = Registry.CurrentUser;
+			for (int i = 0; lCreated == null && i < lNames.Length; i++)
+			{
+				string lName = lNames[i];
+				if (Array.Exists(lParent.GetSubKeyNames(), aName => string.Compare(aName, lName, true) == 0)) lParent = lParent.OpenSubKey(lName);
+				else lCreated = string.Join("\\", lNames, 0, i + 1);
+			}
 			RegistryKey lKey = Registry.CurrentUser.CreateSubKey(ThemeManagerPath);
 			object lThemeActive = lKey.GetValue("ThemeActive");
 			object lColorName = lKey.GetValue("ColorName");
