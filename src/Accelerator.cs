@@ -198,7 +198,7 @@ namespace quavono
 				{
 					_AcceleratorMenus.Remove(aMenu);
 					_Accelerators.Remove(aOldAccelerator);
-					TriggerRemoved(aMenu.Accelerator);
+					TriggerRemoved(aOldAccelerator);
 				}
 	
 				if (aNewAccelerator != null)

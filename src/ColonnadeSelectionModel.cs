@@ -273,7 +273,7 @@ namespace quavono
 				}
 				return returnList;
 			}
-			// Replaces the whole selection; null clears it. The main row is left as it was.
+			// Replaces the whole selection; null clears it. The first selected row becomes the main row.
 			set
 			{				
 				if(!_AllowSelect) 
@@ -289,6 +289,7 @@ namespace quavono
 					iListBoxRow.Selected = false;
 				}			
 				_Selection.Clear();
+				SetMainRow(null);
 				if(value != null)
 				{					
 					foreach(object data in value)
@@ -301,6 +302,10 @@ namespace quavono
 						}
 						row.Selected = true;
 						_Selection.Add(row);
+						if(_MainRow == null)
+						{
+							SetMainRow(row);
+						}
 					}					
 				}					
 				TriggerChanged();

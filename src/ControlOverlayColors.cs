@@ -33,8 +33,7 @@ namespace quavono
 		public bool ShowFill
 		{
 			get { return _ShowFill; }
-			// Unlike Fill, setting this raises no change notice.
-			set { _ShowFill = value; }
+			set { _ShowFill = value; TriggerChanged(); }
 		}
 
 		public Color Fill

@@ -27,11 +27,10 @@ public bool Contains(int aInteger) {
 }
 
 /// <summary>
-/// True when either end of this range lies in aRange; a range strictly containing aRange, e.g.
-/// (0,10) against (3,4), gives false.
+/// True when the two ranges share at least one integer, e.g. (0,10) against (3,4).
 /// </summary>
 public bool Overlaps(IntegerRange aRange) {
-  return (_Low >= aRange.Low && _Low <= aRange.High) || (_High >= aRange.Low && _High <= aRange.High);
+  return _Low <= aRange.High && _High >= aRange.Low;
 }
 
 public override string ToString() {

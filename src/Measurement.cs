@@ -426,10 +426,9 @@ namespace quavono {
             "operator /(): {0} and {1} are not the same native types.", 
             value1, value2));
       }
-      // Note that this branch multiplies its operands.
       NativeMeasurement newValue = null;
       if(value1 is Micron) {
-        newValue = (Micron)value1 * (Micron)value2;
+        newValue = (Micron)value1 / (Micron)value2;
       }
       return new Measurement(newValue);
     }

@@ -41,9 +41,7 @@ namespace quavono
             }
             set
             {
-                // A start equal to Text.Length is rejected, so on empty text every start throws,
-                // even 0.
-                if (value >= _TextBox.Text.Length)
+                if (value > _TextBox.Text.Length)
                     throw new System.Exception(this.GetType().FullName + string.Format(".set_StartIndex(): {0} is beyond the end of {1}", value, _TextBox.Text));
 
                 _TextBox.Controller.WindowsTextBox.SelectionStart = value;

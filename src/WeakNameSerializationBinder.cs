@@ -95,8 +95,7 @@ namespace quavono
         if ( low_Assembly == "dyno.Control" ) { low_Assembly = "quavono"; }
         if ( low_Assembly == "dyno.QA.Core" ) { low_Assembly = "quavono.QA.Core"; }
 
-        // Remove(4,3) cuts the three characters starting at index 4 of the type name.
-        if (aTypeName.StartsWith("quavono.QA")) { aTypeName = aTypeName.Remove(4,3); }
+        if (aTypeName.StartsWith("quavono.QA")) { aTypeName = aTypeName.Remove(7,3); }
         if (aTypeName.StartsWith("dyno.QA")) { aTypeName = aTypeName.Replace("dyno.QA","quavono"); }
         if (aTypeName.StartsWith("dyno.Controls")) { aTypeName = aTypeName.Replace("dyno.Controls","quavono"); }
         // These rewrites run in order, so a name changed by an earlier line can still be matched
