@@ -65,8 +65,7 @@ namespace quavono
             _Validator = _TextBox.Validator;
             _TextBox.Focuser.FocusController = new TextBoxFocusController(this);
             _ParentCalibrating = new BooleanStateCounter();
-            // The counter is set to count up when set to true; ParentCalibrating reads it but its
-            // setter does nothing.
+            // The counter is set to count up when set to true; ParentCalibrating reads and sets it.
             _ParentCalibrating.IncrementOnTrue = true;
 
             Hook();
@@ -296,12 +295,9 @@ namespace quavono
             this.GoBotGo(typeof(TextBoxTextAlignmentBot));
         }
 
-        /// <summary>
-        /// Wrap changes reuse the alignment bot.
-        /// </summary>
         private void TextBoxTextWrapChangedHandler()
         {
-            this.GoBotGo(typeof(TextBoxTextAlignmentBot));
+            this.GoBotGo(typeof(TextBoxTextWrapBot));
         }
 
         private void TextBoxEnabledChangedHandler(Control aControl, bool aNewValue, bool aOldValue)
@@ -530,6 +526,7 @@ namespace quavono
 
             set
             {
+                _ParentCalibrating.Value = value;
             }
         }
 

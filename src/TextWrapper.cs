@@ -242,7 +242,7 @@ namespace quavono {
       TextModel textModel = new TextModel();
       Line line = null;
       // Font.Height is the line spacing, while lineHeight is the measured ink height;
-      // verticalRuler advances by lineHeight.
+      // verticalRuler advances by the line spacing, as the painter steps each line.
       int lineSpacing = aTexter.Font.Height;
       int lineHeight = TextRuler.MeasureHeight(aTexter.Font);
       bool startOfParagraph = true;
@@ -272,7 +272,7 @@ namespace quavono {
           horizontalRuler = line.Words.Last.End;
         }
         remainingText = remainingText.Substring(line.LastCharacterPosition);
-        verticalRuler += lineHeight;
+        verticalRuler += lineSpacing;
         // The next line starts a paragraph only after a line that ended at a newline or at the end
         // of the text.
         startOfParagraph = line.EndOfParagraph; // newlines influence paragraph start
