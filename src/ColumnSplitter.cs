@@ -100,6 +100,7 @@ namespace quavono
 		protected virtual void DragCancel()
 		{
 			_ColumnSplitterModel.Cancel();
+			_ColumnSplitterModel.Finalize(this);
 		}
 
 		public void SetOriginalColumnWidth(int aWidth)

@@ -66,8 +66,8 @@ namespace quavono
 			_CellControllers = new ICellControllerCollection();
 			_CellBoundsModel = new CellBoundsModel();
 			_ResizeController = new ResizeController();
-			// Copies a field that is still null at this point; setting ICellStrandCreated later
-			// does not reach the resize controller.
+			// Copies a field that is still null at this point; the ICellStrandCreated setter
+			// passes a later value on to the resize controller.
 			_ResizeController.ICellStrandCreated = _ICellStrandCreated;
 			Bounds.ResizeListeners.Add(this);
 			// Placeholder size until Initialize takes the client rectangle.
@@ -291,6 +291,7 @@ namespace quavono
 			set
 			{
 				_ICellStrandCreated = value;
+				_ResizeController.ICellStrandCreated = value;
 			}
 		}
 

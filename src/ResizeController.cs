@@ -159,6 +159,7 @@ namespace quavono
 		{
 			if (_Initialized)
 			{
+				ResizeLog.Start(this);
 				_CellBoundsModel.FormResizing = true;
 
 				// Kept as the size when the resize started; the deltas below are measured from it.
@@ -176,6 +177,7 @@ namespace quavono
 		{
 			if (_Initialized)
 			{
+				ResizeLog.Resize(this, aWidthDelta, aHeightDelta);
 				// Deltas add up across calls, and each hub is squeezed by the running total,
 				// because squeezing is applied from each atom's original value. For example, calls
 				// of +5 and then +3 squeeze by 5 and then by 8.
@@ -191,6 +193,7 @@ namespace quavono
 		{
 			if (_Initialized)
 			{
+				ResizeLog.End(this);
 				_RightHub.End();
 				_BottomHub.End();
 
