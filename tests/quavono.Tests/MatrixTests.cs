@@ -1,0 +1,77 @@
+using System.Collections;
+using System.Drawing;
+using Xunit;
+
+namespace quavono.Tests
+{
+	public class MatrixTests
+	{
+		private class StockModel : ListViewModel
+		{
+			private ArrayList _Rows = new ArrayList();
+
+			public StockModel()
+			{
+				Columns.Add(new ListViewColumn("Name", typeof(string), 100));
+				Columns.Add(new ListViewColumn("Count", typeof(int), 60));
+				_Rows.Add(new object[] { "pear", 30 });
+				_Rows.Add(new object[] { "apple", 5 });
+				_Rows.Add(new object[] { "fig", 120 });
+			}
+
+			public override IList GetRows() { return _Rows; }
+			public override IList GetRowValues(object aRow) { return (IList)aRow; }
+
+			public void SetCount(int aRowIndex, int aCount)
+			{
+				((object[])_Rows[aRowIndex])[1] = aCount;
+				TriggerValueChanged(1, aRowIndex, aCount);
+			}
+		}
+
+		[Fact]
+		public void ACellClickAndAModelValueChangeRaiseTheMatrixEvents()
+		{
+			ApplicationForm lForm = new ApplicationForm();
+			try
+			{
+				lForm.Bounds.Size = new Size(640, 480);
+				Ancone lLayout = GridBagLayouts.Ancone;
+				lForm.ControlOverlay = lLayout;
+				ListView lListView = new ListView();
+				lListView.Bounds.Size = new Size(300, 200);
+				lListView.Parent = lLayout.WorkspaceCell;
+				StockModel lModel = new StockModel();
+				lListView.Model = lModel;
+				lForm.Show();
+				System.Windows.Forms.Application.DoEvents();
+				Matrix lMatrix = lListView.Controller.Matrix;
+				MatrixCell lClicked = null;
+				MatrixCell lChanged = null;
+				lMatrix.MatrixCellClick += delegate(MatrixCell aCell) { lClicked = aCell; };
+				lMatrix.ValueChanged += delegate(MatrixCell aCell) { lChanged = aCell; };
+
+				MatrixCell lCell = lMatrix.Columns[1].Cells[2];
+				lForm.Player.InstantPlay(new LeftMouseClickInstruction(lCell));
+				Assert.Same(lCell, lClicked);
+
+				lModel.SetCount(1, 77);
+				Assert.Same(lMatrix.Columns[1].Cells[1], lChanged);
+				Assert.Equal("77", lChanged.Text);
+				Assert.Equal(77, lChanged.Data);
+
+				// Sorted by the changed column, the row moves to its new place.
+				lMatrix.Sort(1, SortOrder.Ascending);
+				Assert.Equal("apple", ((IList)lMatrix.Rows[1].Data)[0]);
+				lModel.SetCount(1, 500);
+				Assert.Equal("fig", ((IList)lMatrix.Rows[1].Data)[0]);
+				Assert.Equal("apple", ((IList)lMatrix.Rows[2].Data)[0]);
+				Assert.Equal(lMatrix.Rows[2].FirstCell.Bounds.Top, lChanged.Bounds.Top);
+			}
+			finally
+			{
+				lForm.WindowsForm.Close();
+			}
+		}
+	}
+}
