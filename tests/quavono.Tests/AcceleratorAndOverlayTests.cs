@@ -18,8 +18,7 @@ namespace quavono.Tests
 				lMenu.MenuItems.Add(new MenuItem("&Hello"));
 				lMenuModel.Menus.Add(lMenu);
 				lForm.MenuModel = lMenuModel;
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 				MenuPopup lPopup = lForm.Menubar.MenuButtons[0].MenuPopup;
 
 				// Alt puts the bar in keyboard navigation, where the accelerators are live.
@@ -47,8 +46,7 @@ namespace quavono.Tests
 				ControlOverlayColors lColors = lForm.ControlOverlay.Colors;
 				lColors.Fill = Color.Red;
 				lColors.ShowFill = false;
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 				Point lPoint = new Point(20, 20);
 				Assert.NotEqual(Color.Red.ToArgb(), lForm.PaintDeck.Offscreen.GetPixel(lPoint.X, lPoint.Y).ToArgb());
 

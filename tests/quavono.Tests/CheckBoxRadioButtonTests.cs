@@ -24,9 +24,7 @@ namespace quavono.Tests
 			ApplicationForm lForm = new ApplicationForm();
 			try
 			{
-				lForm.Bounds.Size = new Size(640, 480);
-				Ancone lLayout = GridBagLayouts.Ancone;
-				lForm.ControlOverlay = lLayout;
+				Ancone lLayout = TestForms.Layout(lForm);
 				CheckBox lCheckBox = new CheckBox();
 				lCheckBox.Text = "Mixed";
 				lCheckBox.Mixed = true;
@@ -41,8 +39,7 @@ namespace quavono.Tests
 					lRadios[i].Parent = lLayout.WorkspaceCell;
 				}
 				RadioButtonCheckRing lGroup = new RadioButtonCheckRing(lRadios);
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 
 				string lStates = State(lCheckBox);
 				int lChanged = 0;

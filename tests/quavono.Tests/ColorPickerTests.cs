@@ -9,15 +9,12 @@ namespace quavono.Tests
 		private static ColorDropDown Open(out ApplicationForm aForm, out FakeUser aUser)
 		{
 			aForm = new ApplicationForm();
-			aForm.Bounds.Size = new Size(640, 480);
-			Ancone lLayout = GridBagLayouts.Ancone;
-			aForm.ControlOverlay = lLayout;
+			Ancone lLayout = TestForms.Layout(aForm);
 			ColorDropDown lDropDown = new ColorDropDown();
 			lDropDown.Image = new Bitmap(16, 16);
 			lDropDown.Bounds.Location = new Point(10, 10);
 			lDropDown.Parent = lLayout.TopLeftCell;
-			aForm.Show();
-			System.Windows.Forms.Application.DoEvents();
+			TestForms.Show(aForm);
 			aUser = new FakeUser((FormAdapter)aForm.WindowsForm);
 			aUser.LeftClick(lDropDown.DropDownButton);
 			System.Windows.Forms.Application.DoEvents();

@@ -9,9 +9,7 @@ namespace quavono.Tests
 		private static ApplicationForm Show(out Ancone aLayout)
 		{
 			ApplicationForm lForm = new ApplicationForm();
-			lForm.Bounds.Size = new Size(640, 480);
-			aLayout = GridBagLayouts.Ancone;
-			lForm.ControlOverlay = aLayout;
+			aLayout = TestForms.Layout(lForm);
 			return lForm;
 		}
 
@@ -51,8 +49,7 @@ namespace quavono.Tests
 				lScrollBox.Bounds.AsRectangle = new Rectangle(20, 120, 200, 120);
 				lScrollBox.Parent = lLayout.WorkspaceCell;
 				TextButton lPanned = Button(lScrollBox.Pan, 10, 200, lClicked);
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 				lScrollBox.Initialize(new Size(400, 600), new Point(0, 150));
 
 				ClickAt(lForm, lLayout.WorkspaceCell, 20 + 110 + 40, 30 + 5 + 12);
@@ -90,8 +87,7 @@ namespace quavono.Tests
 				// They overlap from x 50 to 90; the one added last is in front.
 				TextButton lBack = Button(lLayout.WorkspaceCell, 10, 10, lClicked);
 				TextButton lFront = Button(lLayout.WorkspaceCell, 50, 10, lClicked);
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 
 				lBack.Colors.Fill = Color.Red;
 				FakeUser lUser = new FakeUser((FormAdapter)lForm.WindowsForm);

@@ -11,9 +11,7 @@ namespace quavono.Tests
 			ApplicationForm lForm = new ApplicationForm();
 			try
 			{
-				lForm.Bounds.Size = new Size(640, 480);
-				Ancone lLayout = GridBagLayouts.Ancone;
-				lForm.ControlOverlay = lLayout;
+				Ancone lLayout = TestForms.Layout(lForm);
 				Label lLabel = new Label();
 				lLabel.Text = "Right-click me";
 				lLabel.Bounds.AsRectangle = new Rectangle(10, 10, 200, 100);
@@ -27,8 +25,7 @@ namespace quavono.Tests
 				lCopy.Selected += delegate(MenuItem aItem) { lCopied++; };
 				lPaste.Selected += delegate(MenuItem aItem) { lPasted++; };
 				lLabel.PopupMenuModel = lModel;
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 				FakeUser lUser = new FakeUser((FormAdapter)lForm.WindowsForm);
 				PopupMenuPopup lPopup = lLabel.PopupMenuController.Popup;
 

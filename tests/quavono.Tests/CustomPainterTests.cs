@@ -77,16 +77,13 @@ namespace quavono.Tests
 			ApplicationForm lForm = new ApplicationForm();
 			try
 			{
-				lForm.Bounds.Size = new Size(640, 480);
-				Ancone lLayout = GridBagLayouts.Ancone;
-				lForm.ControlOverlay = lLayout;
+				Ancone lLayout = TestForms.Layout(lForm);
 				Container lBox = new Container();
 				lBox.Bounds.AsRectangle = new Rectangle(10, 10, 120, 50);
 				lBox.Parent = lLayout.WorkspaceCell;
 				Swatch lFirst = Add(lBox, 10, Color.Teal);
 				Swatch lSecond = Add(lBox, 60, Color.Olive);
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 				Assert.Equal(Color.Teal.ToArgb(), Pixel(lFirst));
 				Assert.Equal(Color.Olive.ToArgb(), Pixel(lSecond));
 

@@ -59,10 +59,7 @@ namespace quavono.Tests
 		{
 			aListBox.Model = aModel;
 			aListBox.SortOrder = SortOrder.Ascending;
-			SortedList lByTop = new SortedList();
-			foreach (ListBoxRow lRow in aListBox.Controller.Rows)
-				lByTop.Add(lRow.Bounds.Top, lRow.Text);
-			return string.Join(", ", new ArrayList(lByTop.Values).ToArray());
+			return TestForms.RowTexts(aListBox, ", ");
 		}
 
 		[Fact]
@@ -71,14 +68,11 @@ namespace quavono.Tests
 			ApplicationForm lForm = new ApplicationForm();
 			try
 			{
-				lForm.Bounds.Size = new Size(640, 480);
-				Ancone lLayout = GridBagLayouts.Ancone;
-				lForm.ControlOverlay = lLayout;
+				Ancone lLayout = TestForms.Layout(lForm);
 				ListBox lListBox = new ListBox();
 				lListBox.Bounds.Size = new Size(150, 120);
 				lListBox.Parent = lLayout.WorkspaceCell;
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 
 				// Built-in registrations, with the model's format string.
 				DoubleModel lDoubles = new DoubleModel(new ArrayList(new double[] { 2.5, 10, 1.25 }));

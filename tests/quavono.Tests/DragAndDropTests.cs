@@ -48,17 +48,14 @@ namespace quavono.Tests
 			ApplicationForm lForm = new ApplicationForm();
 			try
 			{
-				lForm.Bounds.Size = new Size(640, 480);
-				Ancone lLayout = GridBagLayouts.Ancone;
-				lForm.ControlOverlay = lLayout;
+				Ancone lLayout = TestForms.Layout(lForm);
 				Label lLabel = new Label();
 				lLabel.Text = "apple";
 				lLabel.Bounds.AsRectangle = new Rectangle(10, 40, 60, 20);
 				lLabel.Parent = lLayout.WorkspaceCell;
 				LoggingSite lRefusing = new LoggingSite(Zone(lLayout.WorkspaceCell, 90), false);
 				LoggingSite lAccepting = new LoggingSite(Zone(lLayout.WorkspaceCell, 180), true);
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 
 				// The program steers the overlay's pilot from the label's dragger.
 				DragOverlayController lPilot = lForm.DragOverlay.Controller;

@@ -14,8 +14,7 @@ namespace quavono.Tests
 		private static void Show(ApplicationForm aForm)
 		{
 			aForm.Bounds.Size = new Size(640, 480);
-			aForm.Show();
-			System.Windows.Forms.Application.DoEvents();
+			TestForms.Show(aForm);
 		}
 
 		// Location and Model come before Parent, as a program may set them.

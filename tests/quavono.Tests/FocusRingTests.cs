@@ -19,9 +19,7 @@ namespace quavono.Tests
 			ApplicationForm lForm = new ApplicationForm();
 			try
 			{
-				lForm.Bounds.Size = new Size(640, 480);
-				Ancone lLayout = GridBagLayouts.Ancone;
-				lForm.ControlOverlay = lLayout;
+				Ancone lLayout = TestForms.Layout(lForm);
 				// A main window takes Tab once its program turns the ring on.
 				lForm.FocusRing.Enabled = true;
 				CheckBox[] lBoxes = new CheckBox[3];
@@ -33,8 +31,7 @@ namespace quavono.Tests
 					lBoxes[i].Parent = lLayout.WorkspaceCell;
 				}
 				lBoxes[1].Enabled = false;
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 				Player lPlayer = lForm.Player;
 
 				string lSteps = Focused(lBoxes);

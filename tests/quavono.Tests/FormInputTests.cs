@@ -10,8 +10,7 @@ namespace quavono.Tests
 		{
 			aForm.Bounds.Size = new Size(640, 480);
 			aForm.ControlOverlay = aLayout;
-			aForm.Show();
-			System.Windows.Forms.Application.DoEvents();
+			TestForms.Show(aForm);
 		}
 
 		private static void AssertCellsFillClientArea(ApplicationForm aForm, GridBag aLayout)

@@ -17,8 +17,7 @@ namespace quavono.Tests
 				MenuModel lMenuModel = new MenuModel();
 				lMenuModel.Menus.Add(new Menu("&File"));
 				lForm.MenuModel = lMenuModel;
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 
 				Assert.Same(lLayout.MenubarCell, lForm.Menubar.Parent);
 				Rectangle lUnion = Rectangle.Empty;

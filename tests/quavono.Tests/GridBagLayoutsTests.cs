@@ -13,8 +13,7 @@ namespace quavono.Tests
 		{
 			aForm.Bounds.Size = new Size(800, 600);
 			aForm.ControlOverlay = aLayout;
-			aForm.Show();
-			System.Windows.Forms.Application.DoEvents();
+			TestForms.Show(aForm);
 		}
 
 		[Fact]

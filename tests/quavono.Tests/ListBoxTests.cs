@@ -6,30 +6,18 @@ namespace quavono.Tests
 {
 	public class ListBoxTests
 	{
-		private static string Order(ListBox aListBox)
-		{
-			// The rows as they stand on the pan, top to bottom.
-			SortedList lByTop = new SortedList();
-			foreach (ListBoxRow lRow in aListBox.Controller.Rows)
-				lByTop.Add(lRow.Bounds.Top, lRow.Text);
-			return string.Join(" ", new ArrayList(lByTop.Values).ToArray());
-		}
-
 		[Fact]
 		public void RowClickSelectsArrowsMoveTheSelectionAndSortOrdersReorderTheRows()
 		{
 			ApplicationForm lForm = new ApplicationForm();
 			try
 			{
-				lForm.Bounds.Size = new Size(640, 480);
-				Ancone lLayout = GridBagLayouts.Ancone;
-				lForm.ControlOverlay = lLayout;
+				Ancone lLayout = TestForms.Layout(lForm);
 				ListBox lListBox = new ListBox();
 				lListBox.Bounds.Size = new Size(150, 120);
 				lListBox.Parent = lLayout.WorkspaceCell;
 				lListBox.Model = new StandardListBoxModel(new ArrayList(new string[] { "pear", "apple", "fig", "date" }));
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 				int lChanges = 0;
 				lListBox.SelectionModel.Changed += delegate(ListBox aListBox) { lChanges++; };
 
@@ -45,14 +33,14 @@ namespace quavono.Tests
 				Assert.Equal("apple", lListBox.SelectionModel.SelectedData);
 
 				lListBox.SortOrder = SortOrder.Ascending;
-				Assert.Equal("apple date fig pear", Order(lListBox));
+				Assert.Equal("apple date fig pear", TestForms.RowTexts(lListBox, " "));
 				// Down follows the shown order: apple is now first, date below it.
 				lForm.Player.InstantPlay(new DownInstruction());
 				Assert.Equal("date", lListBox.SelectionModel.SelectedData);
 				lListBox.SortOrder = SortOrder.Descending;
-				Assert.Equal("pear fig date apple", Order(lListBox));
+				Assert.Equal("pear fig date apple", TestForms.RowTexts(lListBox, " "));
 				lListBox.SortOrder = SortOrder.Natural;
-				Assert.Equal("pear apple fig date", Order(lListBox));
+				Assert.Equal("pear apple fig date", TestForms.RowTexts(lListBox, " "));
 			}
 			finally
 			{

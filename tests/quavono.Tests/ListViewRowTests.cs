@@ -6,19 +6,14 @@ namespace quavono.Tests
 {
 	public class ListViewRowTests
 	{
-		private class RowsModel : ListViewModel
+		private class RowsModel : TestForms.ArrayRowsModel
 		{
-			private ArrayList _Rows = new ArrayList();
-
 			public RowsModel()
 			{
 				Columns.Add(new ListViewColumn("Name", typeof(string), 100));
 				for (int i = 0; i < 30; i++)
 					_Rows.Add(new object[] { "row " + i });
 			}
-
-			public override IList GetRows() { return _Rows; }
-			public override IList GetRowValues(object aRow) { return (IList)aRow; }
 		}
 
 		private static MatrixCell Cell(ListView aListView, int aRow)
@@ -40,16 +35,13 @@ namespace quavono.Tests
 			ApplicationForm lForm = new ApplicationForm();
 			try
 			{
-				lForm.Bounds.Size = new Size(640, 480);
-				Ancone lLayout = GridBagLayouts.Ancone;
-				lForm.ControlOverlay = lLayout;
+				Ancone lLayout = TestForms.Layout(lForm);
 				ListView lListView = new ListView();
 				lListView.Bounds.Size = new Size(300, 200);
 				lListView.Parent = lLayout.WorkspaceCell;
 				lListView.Model = new RowsModel();
 				lListView.SelectionModel.AllowMultiSelect = true;
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 				Player lPlayer = lForm.Player;
 				MatrixRowCollection lRows = lListView.Controller.Matrix.Rows;
 

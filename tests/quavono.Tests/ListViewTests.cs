@@ -6,10 +6,8 @@ namespace quavono.Tests
 {
 	public class ListViewTests
 	{
-		private class RowsModel : ListViewModel
+		private class RowsModel : TestForms.ArrayRowsModel
 		{
-			private ArrayList _Rows = new ArrayList();
-
 			public RowsModel()
 			{
 				Columns.Add(new ListViewColumn("Name", typeof(string), 100));
@@ -20,23 +18,17 @@ namespace quavono.Tests
 				_Rows.Add(new object[] { "fig", 120, 3.0 });
 				_Rows.Add(new object[] { "date", 12, 2.75 });
 			}
-
-			public override IList GetRows() { return _Rows; }
-			public override IList GetRowValues(object aRow) { return (IList)aRow; }
 		}
 
 		// The form comes first, as in a program: making it registers the comparers the columns use.
 		private static ListView Show(ApplicationForm aForm)
 		{
-			aForm.Bounds.Size = new Size(640, 480);
-			Ancone lLayout = GridBagLayouts.Ancone;
-			aForm.ControlOverlay = lLayout;
+			Ancone lLayout = TestForms.Layout(aForm);
 			ListView lListView = new ListView();
 			lListView.Bounds.Size = new Size(400, 200);
 			lListView.Parent = lLayout.WorkspaceCell;
 			lListView.Model = new RowsModel();
-			aForm.Show();
-			System.Windows.Forms.Application.DoEvents();
+			TestForms.Show(aForm);
 			return lListView;
 		}
 

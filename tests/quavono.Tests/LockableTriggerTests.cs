@@ -11,14 +11,11 @@ namespace quavono.Tests
 			ApplicationForm lForm = new ApplicationForm();
 			try
 			{
-				lForm.Bounds.Size = new Size(640, 480);
-				Ancone lLayout = GridBagLayouts.Ancone;
-				lForm.ControlOverlay = lLayout;
+				Ancone lLayout = TestForms.Layout(lForm);
 				TextButton lButton = new TextButton("Open");
 				lButton.Bounds.AsRectangle = new Rectangle(10, 10, 80, 24);
 				lButton.Parent = lLayout.WorkspaceCell;
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 				BasicPopup lPopup = new BasicPopup();
 				lPopup.Bounds.AsRectangle = new Rectangle(300, 200, 120, 80);
 				LockableTrigger lTrigger = new LockableTrigger(lButton, lPopup);

@@ -6,10 +6,8 @@ namespace quavono.Tests
 {
 	public class MatrixTests
 	{
-		private class StockModel : ListViewModel
+		private class StockModel : TestForms.ArrayRowsModel
 		{
-			private ArrayList _Rows = new ArrayList();
-
 			public StockModel()
 			{
 				Columns.Add(new ListViewColumn("Name", typeof(string), 100));
@@ -18,9 +16,6 @@ namespace quavono.Tests
 				_Rows.Add(new object[] { "apple", 5 });
 				_Rows.Add(new object[] { "fig", 120 });
 			}
-
-			public override IList GetRows() { return _Rows; }
-			public override IList GetRowValues(object aRow) { return (IList)aRow; }
 
 			public void SetCount(int aRowIndex, int aCount)
 			{
@@ -35,16 +30,13 @@ namespace quavono.Tests
 			ApplicationForm lForm = new ApplicationForm();
 			try
 			{
-				lForm.Bounds.Size = new Size(640, 480);
-				Ancone lLayout = GridBagLayouts.Ancone;
-				lForm.ControlOverlay = lLayout;
+				Ancone lLayout = TestForms.Layout(lForm);
 				ListView lListView = new ListView();
 				lListView.Bounds.Size = new Size(300, 200);
 				lListView.Parent = lLayout.WorkspaceCell;
 				StockModel lModel = new StockModel();
 				lListView.Model = lModel;
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 				Matrix lMatrix = lListView.Controller.Matrix;
 				MatrixCell lClicked = null;
 				MatrixCell lChanged = null;

@@ -17,8 +17,7 @@ namespace quavono.Tests
 			lFile.MenuItems.Add(new MenuItem("E&xit"));
 			lModel.Menus.Add(lFile);
 			lForm.MenuModel = lModel;
-			lForm.Show();
-			System.Windows.Forms.Application.DoEvents();
+			TestForms.Show(lForm);
 
 			MenuButton lButton = lForm.Menubar.MenuButtons[0];
 			new FakeUser((FormAdapter)lForm.WindowsForm).LeftClick(lButton);

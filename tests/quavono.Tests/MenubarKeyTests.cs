@@ -29,8 +29,7 @@ namespace quavono.Tests
 				lModel.Menus.Add(lFile);
 				lModel.Menus.Add(lEdit);
 				lForm.MenuModel = lModel;
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 				string lPicked = "";
 				lSave.Selected += delegate(MenuItem aItem) { lPicked += aItem.Text; };
 				MenubarController lBar = lForm.MenubarController;

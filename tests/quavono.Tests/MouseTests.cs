@@ -38,9 +38,7 @@ namespace quavono.Tests
 			ApplicationForm lForm = new ApplicationForm();
 			try
 			{
-				lForm.Bounds.Size = new Size(640, 480);
-				Ancone lLayout = GridBagLayouts.Ancone;
-				lForm.ControlOverlay = lLayout;
+				Ancone lLayout = TestForms.Layout(lForm);
 				TextButton lButton = new TextButton("Go");
 				lButton.Bounds.AsRectangle = new Rectangle(10, 40, 80, 24);
 				lButton.Parent = lLayout.WorkspaceCell;
@@ -50,8 +48,7 @@ namespace quavono.Tests
 				string lDrags = "";
 				lDragger.Cycle.Start += delegate { lDrags += "start "; };
 				lDragger.Cycle.End += delegate { lDrags += "end " + lDragger.DragDelta.X; };
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 				Rectangle lBounds = lButton.CalculatedBounds.Form.AsRectangle;
 				Point lOutside = new Point(lBounds.Left + 200, lBounds.Top + 100);
 				Move(lForm, lOutside);

@@ -20,9 +20,7 @@ namespace quavono.Tests
 			ApplicationForm lForm = new ApplicationForm();
 			try
 			{
-				lForm.Bounds.Size = new Size(640, 480);
-				Ancone lLayout = GridBagLayouts.Ancone;
-				lForm.ControlOverlay = lLayout;
+				Ancone lLayout = TestForms.Layout(lForm);
 				TextButton lOpen = Button("Open", lLayout.WorkspaceCell);
 				BasicPopup lParent = new BasicPopup();
 				lParent.Bounds.Size = new Size(150, 100);
@@ -31,8 +29,7 @@ namespace quavono.Tests
 				BasicPopup lChild = new BasicPopup();
 				lChild.Bounds.Size = new Size(120, 80);
 				new LeftMouseDownToggleTrigger(lMore, lChild, PopupAlignment.TopRight);
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 				Bitmap lScreen = lForm.PaintDeck.Offscreen;
 				Rectangle lOpenBounds = lOpen.CalculatedBounds.FormScrolledClipped.AsRectangle;
 				// Beside the parent's right edge, halfway down: where its shadow falls.

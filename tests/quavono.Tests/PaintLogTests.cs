@@ -21,14 +21,11 @@ namespace quavono.Tests
 			ApplicationForm lForm = new ApplicationForm();
 			try
 			{
-				lForm.Bounds.Size = new Size(640, 480);
-				Ancone lLayout = GridBagLayouts.Ancone;
-				lForm.ControlOverlay = lLayout;
+				Ancone lLayout = TestForms.Layout(lForm);
 				TextButton lButton = new TextButton("Logged");
 				lButton.Bounds.Size = new Size(80, 24);
 				lButton.Parent = lLayout.WorkspaceCell;
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 				Console.SetOut(lLog);
 				PaintLog.LogCalls = true;
 				GarbageCollectorLog.LogCalls = true;

@@ -10,9 +10,7 @@ namespace quavono.Tests
 		private static ApplicationForm ShowForm(out Ancone aLayout, out CheckBox aCheckBox, out ScrollBox aScrollBox)
 		{
 			ApplicationForm lForm = new ApplicationForm();
-			lForm.Bounds.Size = new Size(640, 480);
-			aLayout = GridBagLayouts.Ancone;
-			lForm.ControlOverlay = aLayout;
+			aLayout = TestForms.Layout(lForm);
 			aCheckBox = new CheckBox();
 			aCheckBox.Text = "Check";
 			aCheckBox.Checked = true;
@@ -22,8 +20,7 @@ namespace quavono.Tests
 			aScrollBox.Bounds.AsRectangle = new Rectangle(10, 60, 200, 120);
 			aScrollBox.Initialize(new Size(600, 400));
 			aScrollBox.Parent = aLayout.WorkspaceCell;
-			lForm.Show();
-			System.Windows.Forms.Application.DoEvents();
+			TestForms.Show(lForm);
 			return lForm;
 		}
 

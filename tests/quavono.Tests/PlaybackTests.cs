@@ -9,15 +9,12 @@ namespace quavono.Tests
 		private static ApplicationForm ShowForm(out TextButton aButton)
 		{
 			ApplicationForm lForm = new ApplicationForm();
-			lForm.Bounds.Size = new Size(640, 480);
-			Ancone lLayout = GridBagLayouts.Ancone;
-			lForm.ControlOverlay = lLayout;
+			Ancone lLayout = TestForms.Layout(lForm);
 			aButton = new TextButton("Click me");
 			aButton.Bounds.Location = new Point(10, 40);
 			aButton.Bounds.Size = new Size(80, 24);
 			aButton.Parent = lLayout.WorkspaceCell;
-			lForm.Show();
-			System.Windows.Forms.Application.DoEvents();
+			TestForms.Show(lForm);
 			return lForm;
 		}
 

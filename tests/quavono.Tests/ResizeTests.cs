@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -8,18 +7,13 @@ namespace quavono.Tests
 {
 	public class ResizeTests
 	{
-		private class OneColumnModel : ListViewModel
+		private class OneColumnModel : TestForms.ArrayRowsModel
 		{
-			private ArrayList _Rows = new ArrayList();
-
 			public OneColumnModel()
 			{
 				Columns.Add(new ListViewColumn("Name", typeof(string), 60));
 				_Rows.Add(new object[] { "pear" });
 			}
-
-			public override IList GetRows() { return _Rows; }
-			public override IList GetRowValues(object aRow) { return (IList)aRow; }
 		}
 
 		private class StrandListener : ICellStrandCreated
@@ -33,8 +27,7 @@ namespace quavono.Tests
 		{
 			aForm.Bounds.Size = new Size(800, 600);
 			aForm.ControlOverlay = aLayout;
-			aForm.Show();
-			System.Windows.Forms.Application.DoEvents();
+			TestForms.Show(aForm);
 		}
 
 		[Fact]

@@ -22,15 +22,12 @@ namespace quavono.Tests
 			ApplicationForm lForm = new ApplicationForm();
 			try
 			{
-				lForm.Bounds.Size = new Size(640, 480);
-				Ancone lLayout = GridBagLayouts.Ancone;
-				lForm.ControlOverlay = lLayout;
+				Ancone lLayout = TestForms.Layout(lForm);
 				ScrollBox lScrollBox = new ScrollBox();
 				lScrollBox.Bounds.Size = new Size(200, 200);
 				lScrollBox.Parent = lLayout.WorkspaceCell;
 				lScrollBox.Initialize(new Size(180, 5000));
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 				ScrollButton lDown = lScrollBox.VerticalScrollBar.BottomButton;
 
 				// The press scrolls one step at once.

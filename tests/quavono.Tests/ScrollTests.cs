@@ -23,9 +23,7 @@ namespace quavono.Tests
 			ApplicationForm lForm = new ApplicationForm();
 			try
 			{
-				lForm.Bounds.Size = new Size(640, 480);
-				Ancone lLayout = GridBagLayouts.Ancone;
-				lForm.ControlOverlay = lLayout;
+				Ancone lLayout = TestForms.Layout(lForm);
 				ScrollBox lScrollBox = new ScrollBox();
 				lScrollBox.Bounds.AsRectangle = new Rectangle(10, 10, 200, 120);
 				lScrollBox.Initialize(new Size(600, 400));
@@ -42,8 +40,7 @@ namespace quavono.Tests
 				lListBox.Model = new StandardListBoxModel(lRows);
 				lListBox.Parent = lLayout.WorkspaceCell;
 				lListBox.SelectionModel.SelectedData = "Row 12";
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 
 				int lLabelTop = lLabel.CalculatedBounds.FormScrolled.Top;
 				int lThumbTop = lScrollBox.VerticalScrollBar.Thumb.Bounds.Top;

@@ -12,9 +12,7 @@ namespace quavono.Tests
 			ApplicationForm lForm = new ApplicationForm();
 			try
 			{
-				lForm.Bounds.Size = new Size(640, 480);
-				Ancone lLayout = GridBagLayouts.Ancone;
-				lForm.ControlOverlay = lLayout;
+				Ancone lLayout = TestForms.Layout(lForm);
 				ListBox lListBox = new ListBox();
 				lListBox.Model = new StandardListBoxModel(new ArrayList(new string[] { "One", "Two", "Three", "Four" }));
 				lListBox.Bounds.Size = new Size(150, 120);
@@ -23,8 +21,7 @@ namespace quavono.Tests
 				lTextBox.Text = "abc";
 				lTextBox.Bounds.Location = new Point(200, 10);
 				lTextBox.Parent = lLayout.WorkspaceCell;
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 
 				lForm.Player.InstantPlay(new LeftMouseClickInstruction(lListBox.Controller.Rows[0]));
 				Assert.Equal(0, lListBox.SelectionModel.SelectedIndex);

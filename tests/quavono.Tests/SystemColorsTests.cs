@@ -45,17 +45,14 @@ namespace quavono.Tests
 			ApplicationForm lForm = new ApplicationForm();
 			try
 			{
-				lForm.Bounds.Size = new Size(640, 480);
-				Ancone lLayout = GridBagLayouts.Ancone;
-				lForm.ControlOverlay = lLayout;
+				Ancone lLayout = TestForms.Layout(lForm);
 				TextButton lUnderMouse = new TextButton("Under");
 				lUnderMouse.Bounds.Location = new Point(10, 10);
 				lUnderMouse.Parent = lLayout.WorkspaceCell;
 				TextButton lAway = new TextButton("Away");
 				lAway.Bounds.Location = new Point(10, 60);
 				lAway.Parent = lLayout.WorkspaceCell;
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 				lForm.Player.InstantPlay(new LeftMouseClickInstruction(lUnderMouse));
 				Assert.Equal(new BlueXPThemeTextButtonColors().Fill.ToArgb(), Pixel(lAway, 3, 3).ToArgb());
 

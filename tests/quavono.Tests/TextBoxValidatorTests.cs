@@ -12,17 +12,14 @@ namespace quavono.Tests
 			ApplicationForm lForm = new ApplicationForm();
 			try
 			{
-				lForm.Bounds.Size = new Size(640, 480);
-				Ancone lLayout = GridBagLayouts.Ancone;
-				lForm.ControlOverlay = lLayout;
+				Ancone lLayout = TestForms.Layout(lForm);
 				quavono.TextBox lTextBox = new quavono.TextBox();
 				lTextBox.Text = "1";
 				lTextBox.Bounds.AsRectangle = new Rectangle(10, 10, 120, 22);
 				lTextBox.Parent = lLayout.WorkspaceCell;
 				TextBoxNumericValidator lValidator = new TextBoxNumericValidator(lTextBox);
 				lTextBox.Validator = lValidator;
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 				TextBoxController lController = lTextBox.Controller;
 
 				lForm.Player.InstantPlay(new LeftMouseClickInstruction(lTextBox));

@@ -12,9 +12,7 @@ namespace quavono.Tests
 			ApplicationForm lForm = new ApplicationForm();
 			try
 			{
-				lForm.Bounds.Size = new Size(640, 480);
-				Ancone lLayout = GridBagLayouts.Ancone;
-				lForm.ControlOverlay = lLayout;
+				Ancone lLayout = TestForms.Layout(lForm);
 				TextButton[] lButtons = new TextButton[3];
 				for (int i = 0; i < 3; i++)
 				{
@@ -27,8 +25,7 @@ namespace quavono.Tests
 				List<TextButton> lSelected = new List<TextButton>();
 				lRing.TextSelected += delegate(TextButton aButton) { lSelected.Add(aButton); };
 				TextButton lDefault = lButtons[0], lOther = lButtons[1];
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 
 				// The first click of the pair selects, the second locks.
 				lForm.Player.InstantPlay(new LeftMouseClickInstruction(lOther));

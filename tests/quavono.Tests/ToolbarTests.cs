@@ -22,8 +22,7 @@ namespace quavono.Tests
 				lDropDown.Image = new Bitmap(16, 16);
 				lDropDown.Bounds.Location = new Point(lButton.Bounds.Right + 4, 2);
 				lDropDown.Parent = lLayout.ToolbarCell;
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 				int lClicks = 0;
 				lButton.Click += delegate(ToolButton aButton) { lClicks++; };
 

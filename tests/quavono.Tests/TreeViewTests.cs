@@ -11,9 +11,7 @@ namespace quavono.Tests
 			ApplicationForm lForm = new ApplicationForm();
 			try
 			{
-				lForm.Bounds.Size = new Size(640, 480);
-				Ancone lLayout = GridBagLayouts.Ancone;
-				lForm.ControlOverlay = lLayout;
+				Ancone lLayout = TestForms.Layout(lForm);
 				TreeView lTreeView = new TreeView();
 				lTreeView.Bounds.Size = new Size(200, 150);
 				lTreeView.Parent = lLayout.WorkspaceCell;
@@ -23,8 +21,7 @@ namespace quavono.Tests
 				lTreeView.AddNode(null, "Vegetables");
 				lTreeView.AddNode("Vegetables", "Carrot");
 				lTreeView.Initialize();
-				lForm.Show();
-				System.Windows.Forms.Application.DoEvents();
+				TestForms.Show(lForm);
 
 				// Counts the node's pixels in the fill colour and the dark ones of its anti-aliased text;
 				// text that does not fit the node wraps to a second line, whose ink shows in the node's
