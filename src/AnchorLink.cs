@@ -262,6 +262,7 @@ public class AnchorLink
         this._Shifter = null;
         this._HeightStretcher = null;
         this._WidthStretcher = null;
+        ChangedHandler();
 
         if (null != aSource._Stretcher)
         {
