@@ -138,8 +138,8 @@ namespace quavono
 		}
 
 		/// <summary>
-		/// If a hook or handler throws, _SettingBounds stays true and every later change throws
-		/// while enforcement is on.
+		/// If a hook or handler throws, _SettingBounds is still cleared, so later changes are not
+		/// blocked.
 		/// </summary>
 		void SetLeft( int aLeft )
 		{
@@ -153,6 +153,8 @@ namespace quavono
 
 			_SettingBounds = true;
 
+			try
+			{
 			// Check with our container to see if it is OK with setting the bounds limits.
 
 			if ( _IBeforeLeftChanged != null )
@@ -179,8 +181,12 @@ namespace quavono
 
 			TriggerAfterLocationChanged( newLocation, oldLocation, delta );
 		
-			// Exit setting bounds state
-			_SettingBounds = false;
+			}
+			finally
+			{
+				// Exit setting bounds state
+				_SettingBounds = false;
+			}
 		}
 	
 		void SetTop( int aTop )
@@ -195,6 +201,8 @@ namespace quavono
 
 			_SettingBounds = true;
 
+			try
+			{
 			// Check with our container to see if it is OK with setting the bounds limits.
 
 			if ( _IBeforeTopChanged != null )
@@ -217,8 +225,12 @@ namespace quavono
 
 			TriggerAfterLocationChanged( newLocation, oldLocation, delta );
 
-			// Exit setting bounds state
-			_SettingBounds = false;
+			}
+			finally
+			{
+				// Exit setting bounds state
+				_SettingBounds = false;
+			}
 		}
 
 		/// <summary>
@@ -237,6 +249,8 @@ namespace quavono
 
 			_SettingBounds = true;
 
+			try
+			{
 			// Check with our container to see if it is OK with setting the bounds limits.
 
 			if ( _IBeforeRightChanged != null )
@@ -260,8 +274,12 @@ namespace quavono
 
 			TriggerAfterLocationChanged( newLocation, oldLocation, delta );
 
-			// Exit setting bounds state
-			_SettingBounds = false;
+			}
+			finally
+			{
+				// Exit setting bounds state
+				_SettingBounds = false;
+			}
 		}
 
 		void SetBottom( int aBottom )
@@ -276,6 +294,8 @@ namespace quavono
 
 			_SettingBounds = true;
 
+			try
+			{
 			// Check with our container to see if it is OK with setting the bounds limits.
 
 			if ( _IBeforeBottomChanged != null )
@@ -300,8 +320,12 @@ namespace quavono
 
 			TriggerAfterLocationChanged( newLocation, oldLocation, delta );
 
-			// Exit setting bounds state
-			_SettingBounds = false;
+			}
+			finally
+			{
+				// Exit setting bounds state
+				_SettingBounds = false;
+			}
 		}
 
 		void SetWidth( int aWidth )
@@ -316,6 +340,8 @@ namespace quavono
 
 			_SettingBounds = true;
 
+			try
+			{
 			// Check with our container to see if it is OK with setting the bounds limits.
 
 			if ( _IBeforeWidthChanged != null )
@@ -341,8 +367,12 @@ namespace quavono
 			TriggerAnchorLinks( newSize, oldSize, delta );
 			TriggerAfterSizeChanged( newSize, oldSize, delta );
 			
-			// Exit setting bounds state
-			_SettingBounds = false;
+			}
+			finally
+			{
+				// Exit setting bounds state
+				_SettingBounds = false;
+			}
 		}
 
 		void SetHeight( int aHeight )
@@ -357,6 +387,8 @@ namespace quavono
 
 			_SettingBounds = true;
 
+			try
+			{
 			// Check with our container to see if it is OK with setting the bounds limits.
 
 			if ( _IBeforeHeightChanged != null )
@@ -380,8 +412,12 @@ namespace quavono
 			TriggerAnchorLinks( newSize, oldSize, delta );
 			TriggerAfterSizeChanged( newSize, oldSize, delta );
 		
-			// Exit setting bounds state
-			_SettingBounds = false;
+			}
+			finally
+			{
+				// Exit setting bounds state
+				_SettingBounds = false;
+			}
 		}
 
 		void SetLocation( Point aLocation )
@@ -396,6 +432,8 @@ namespace quavono
 
 			_SettingBounds = true;
 
+			try
+			{
 			// Check with our container to see if it is OK with setting the bounds limits.
 
 			int left = aLocation.X;
@@ -431,8 +469,12 @@ namespace quavono
 			
 			TriggerAfterLocationChanged( newLocation, oldLocation, delta );
 
-			// Exit setting bounds state
-			_SettingBounds = false;
+			}
+			finally
+			{
+				// Exit setting bounds state
+				_SettingBounds = false;
+			}
 		}
 
 		void SetSize( Size aSize )
@@ -447,6 +489,8 @@ namespace quavono
 
 			_SettingBounds = true;
 
+			try
+			{
 			// Check with our container to see if it is OK with setting the bounds limits.
 
 			int width = aSize.Width;
@@ -482,8 +526,12 @@ namespace quavono
 			TriggerAnchorLinks( newSize, oldSize, delta );
 			TriggerAfterSizeChanged( newSize, oldSize, delta );
 
-			// Exit setting bounds state
-			_SettingBounds = false;
+			}
+			finally
+			{
+				// Exit setting bounds state
+				_SettingBounds = false;
+			}
 		}
 
 		//Public properties
@@ -710,7 +758,26 @@ namespace quavono
 		{	
 			// Restore bounds from copy.
 
+			Size oldSize = _BoundsCore.Size;
+			Size newSize = _OriginalBounds.Size;
+			Size delta = new Size( newSize.Width - oldSize.Width, newSize.Height - oldSize.Height );
+
+			TriggerBeforeSizeChanged( newSize, oldSize, delta );
+
 			_BoundsCore.Copy( _OriginalBounds ); 
+
+			TriggerAnchorLinks( newSize, oldSize, delta );
+			TriggerAfterSizeChanged( newSize, oldSize, delta );
+
+			// If we have any listeners, then call Cancel for each of them.
+
+			if ( _ResizeListeners != null )
+			{
+				foreach ( IResize resizeListener in _ResizeListeners )
+				{
+					resizeListener.Cancel();
+				}
+			}
 		}
 		
 		public Object Owner
