@@ -87,8 +87,11 @@ namespace quavono
         {
             // The popup is hidden before the icon is repainted and listeners are told.
             HidePopup();
-            UpdateIcon(ToolButton.GeneratedImages.Normal);
-            UpdateIcon(ToolButton.GeneratedImages.Hot);
+            if (ToolButton.Image != null)
+            {
+                UpdateIcon(ToolButton.GeneratedImages.Normal);
+                UpdateIcon(ToolButton.GeneratedImages.Hot);
+            }
             ToolButton.Refresh();
             TriggerColorSelected();
         }
