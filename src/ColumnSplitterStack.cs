@@ -81,8 +81,8 @@ namespace quavono
 		{
 			SetOriginalLeft(Bounds.Left);
 			// The direction of the first movement picks the column: right drags the right column
-			// open, anything else the left one.
-			if (Dragger.DragDelta.X > 0)
+			// open, anything else the left one when there is one.
+			if (Dragger.DragDelta.X > 0 || _LeftSplitter == null)
 			{
 				DragColumn = _RightSplitter.MatrixColumn;
 			}
