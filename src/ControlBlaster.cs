@@ -127,17 +127,21 @@ namespace quavono
                 try
                 {
                     // Start and End wrap the loop so all rectangles are queued and copied
-                    // together; if a paint throws, End is not reached.
+                    // together; End is still reached if a paint throws.
                     CacheMode.Start();
-
-                    foreach (Control lControl in aControls)
+                    try
                     {
-                        PaintLog.PaintControl(lControl);
-                        Rectangle lRectangle = InternalPaintControl(lControl);
-                        CacheMode.Add(lRectangle);
-                    } //foreach
-
-                    CacheMode.End();
+                        foreach (Control lControl in aControls)
+                        {
+                            PaintLog.PaintControl(lControl);
+                            Rectangle lRectangle = InternalPaintControl(lControl);
+                            CacheMode.Add(lRectangle);
+                        } //foreach
+                    }
+                    finally
+                    {
+                        CacheMode.End();
+                    }
                 }
                 finally
                 {
