@@ -539,12 +539,18 @@ namespace quavono
 
 					ApplyDelta(faceCollapseDelta);
 
-					// No visibility listeners or DividerStateChanged are notified here, unlike
+					// Visibility listeners and DividerStateChanged are notified here, as in
 					// CollapseAndHide and Expand.
 					Enabled = true;
 					Visible = true;
 
+					NotifyVisibleChanged();
+
 					_DividerState = DividerState.Expanded;
+					if (_IDividerStateChanged != null)
+					{
+						_IDividerStateChanged.DividerStateChanged(this);
+					}
 
 					OnAfterExpanded();
 				}
@@ -1038,6 +1044,10 @@ namespace quavono
 			// Squeezable back
 
 			_BackHub.Cancel();
+
+			// Set the restored state
+
+			UpdateDividerState();
 
 			if (_OriginalDividerState == DividerState.Collapsed)
 			{
