@@ -11,10 +11,14 @@ namespace quavono
 		//--------------------------------------------------------------------------------------------
 		private Control _OriginalParent;
 		/// <summary>
-		/// The face's own location at Start; every drag delta is measured from here, not added step
-		/// by step.
+		/// The face's own location at Start, inside its original parent; Cancel puts it back here.
 		/// </summary>
 		private Point _OriginalLocation;
+		/// <summary>
+		/// The face's location on the overlay at Start; every drag delta is measured from here, not
+		/// added step by step.
+		/// </summary>
+		private Point _StartLocation;
 		private Point _DragOffset;
 		private Container _Face;
 		private Stack _Faces;
@@ -63,6 +67,7 @@ namespace quavono
 			Point zNewParentLocation = _Face.CalculatedBounds.Form.Location;
 			_Face.Parent = aDragOverlay;
 			_Face.Bounds.Location = zNewParentLocation;
+			_StartLocation = zNewParentLocation;
 			InternalStart(aDragOverlay);
 		}
 
@@ -89,7 +94,7 @@ namespace quavono
 			}
 
 			//...........................
-			Point zNewLocation = _OriginalLocation;
+			Point zNewLocation = _StartLocation;
 			zNewLocation.Offset(zDragDelta.X, zDragDelta.Y);
 			_Face.Bounds.Location = zNewLocation;
 
