@@ -414,7 +414,12 @@ namespace quavono
 			_ArrowKeyNavigator.Previous += new ArrowKeyNavigatorPreviousDelegate( ArrowKeyNavigatorPreviousHandler );
 			_Keyboard.Tab.KeyDown += new KeyDownDelegate( TabKeyDownHandler );
 
-			if ( _ActiveController != null ) this.SetActiveController( _ActiveController );
+			if ( _ActiveController != null )
+			{
+				FocusController restoreFocusController = _ActiveController;
+				_ActiveController = null;
+				this.SetActiveController( restoreFocusController );
+			}
 		}
 
 		/// <summary>
