@@ -217,6 +217,14 @@ namespace quavono
 					throw new Exception(GetType().FullName + ".set_Default(): value is null.");
 				}
 
+				SystemButton lOldDefault = Default;
+				if (lOldDefault != null && lOldDefault != value)
+				{
+					_UpdatingRing = true;
+					lOldDefault.Default = false;
+					_UpdatingRing = false;
+				}
+
 				_Ringer.Current = value;
 				Default.Default = true;
 			}
