@@ -75,6 +75,8 @@ namespace quavono
 			{
 				_SettingHotControl = true;
 
+				try
+				{
 				if (!Object.ReferenceEquals(_HotControl, aControl))
 				{
 					Control lColdControl = _HotControl;
@@ -169,7 +171,11 @@ namespace quavono
 					this.TriggerAfterHotChanged(_HotControl, lColdControl);
 				}
 
-				_SettingHotControl = false;
+				}
+				finally
+				{
+					_SettingHotControl = false;
+				}
 			}
 		}
 
