@@ -56,6 +56,7 @@ private Image GenerateNormal() {
 /// </summary>
 private Bitmap GenerateHot() {
   Bitmap mask = GenerateMask((Bitmap)_Image, TackleBox.Colors.IconShadow);
+  mask.MakeTransparent(_TransparentColor);
   Bitmap bitmap = new Bitmap(mask.Width + 2, mask.Height + 2);
 
   using(Graphics graphics = Graphics.FromImage(bitmap)) {
