@@ -284,9 +284,9 @@ namespace quavono
 		public static Inch operator * (Inch aOperand1, Inch aOperand2)
 		{
 			Inch vResult = new Inch();
-			// Multiplies the raw scaled integers, so 1 inch times 1 inch stores 100000000 and
-			// reads back as 10000 inches. Large operands overflow the int.
-			vResult._Inches = aOperand1._Inches * aOperand2._Inches;
+			// Multiplies the inch values and rounds to ten-thousandths, so 1 inch times 1 inch
+			// reads back as 1 inch. Large products overflow the int cast.
+			vResult.InInches = aOperand1.InInches * aOperand2.InInches;
 			return vResult;
 		}
 
@@ -306,10 +306,10 @@ namespace quavono
 		public static Inch operator / (Inch aOperand1, Inch aOperand2)
 		{
 			Inch vResult = new Inch();
-			// Integer division of raw values truncates, and a zero divisor throws
-			// DivideByZeroException. For example, 3 inches divided by 2 inches stores 1, which
-			// reads back as 0.0001 inch.
-			vResult._Inches = aOperand1._Inches / aOperand2._Inches;
+			// The quotient is rounded to ten-thousandths, and a zero divisor throws
+			// DivideByZeroException. For example, 3 inches divided by 2 inches stores 15000, which
+			// reads back as 1.5 inch.
+			vResult._Inches = (int) System.Math.Round((decimal) aOperand1._Inches * (decimal) Multiplier / aOperand2._Inches, 0);
 			return vResult;
 		}
 
