@@ -115,6 +115,7 @@ namespace quavono
         }
     }
 
+    [SerializableAttribute()]
     public class HomesteadXPThemeLabelColors : LabelColors
     {
         public HomesteadXPThemeLabelColors()
