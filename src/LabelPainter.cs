@@ -48,15 +48,15 @@ namespace quavono
 			// border is drawn.
 			if ( this.IsHot && _Colors.ShowHotBorder )
 			{
-				aGraphics.DrawRectangle( _Pens.HotBorder, _BorderRectangle );
+				using ( Pen pen = _Pens.HotBorder ) aGraphics.DrawRectangle( pen, _BorderRectangle );
 			}
 			else if ( this.IsEnabled && _Colors.ShowBorder)
 			{
-				aGraphics.DrawRectangle( _Pens.Border, _BorderRectangle );
+				using ( Pen pen = _Pens.Border ) aGraphics.DrawRectangle( pen, _BorderRectangle );
 			}
 			else if ( this.IsDisabled && _Colors.ShowDisabledBorder )
 			{
-				aGraphics.DrawRectangle( _Pens.DisabledBorder, _BorderRectangle );
+				using ( Pen pen = _Pens.DisabledBorder ) aGraphics.DrawRectangle( pen, _BorderRectangle );
 			}	
 		}
 		
