@@ -558,12 +558,15 @@ namespace quavono {
         #region Events from Model.
 
         /// <summary>
-        /// The clear is bracketed by the before and after events. Because Clear unhooks the model,
-        /// later changes from that model no longer reach this colonnade.
+        /// The clear is bracketed by the before and after events. Clear unhooks the model, so the
+        /// same model is initialized again to keep receiving its later changes.
         /// </summary>
         private void ListBoxModelDataClearedHandler() {
+            ListBoxModel model = _Model;
+
             TriggerBeforeRowsCleared();
             Clear();
+            if (model != null) Initialize(model);
             TriggerRowsCleared();
             DataChange();
             TriggerChanged();
