@@ -58,6 +58,8 @@ public class ListViewNavigator
 			tIndex = tIndex - tNumber + 1;
 			if (tIndex < 0)
 				tIndex = 0;
+			if (tIndex > _ListView.Controller.Matrix.Rows.Count - 1)
+				tIndex = _ListView.Controller.Matrix.Rows.Count - 1;
 
 			MatrixRow tRow = _ListView.Controller.Matrix.Rows[tIndex];
 			_ListView.SelectionModel.SelectedData = tRow.Data;
@@ -80,6 +82,8 @@ public class ListViewNavigator
 			int tNumber = _ListView.Controller.ScrollBox.Pan.Bounds.Height /  _ListView.Controller.Matrix.RowHeight;
 		
 			tIndex = tIndex + tNumber - 1;
+			if (tIndex < 0)
+				tIndex = 0;
 			if (tIndex > _ListView.Controller.Matrix.Rows.Count - 1)
 				tIndex = _ListView.Controller.Matrix.Rows.Count - 1;
 
