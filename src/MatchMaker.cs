@@ -42,16 +42,22 @@ namespace quavono
 			return Matchbox.Matches(aPropertyName, aObject1, aObject2, aMatchLog);
 		}
 		/// <summary>
-		/// The filter applies only during this call and is cleared afterwards; an exception from
-		/// matching leaves it set.
+		/// The filter applies only during this call and is cleared afterwards, also when
+		/// matching throws.
 		/// </summary>
 		public static bool Match(object aObject1, object aObject2, MatchLog aMatchLog, Type aPropertyValueTypeFilter)
 		{
 			_PropertyValueTypeFilter = aPropertyValueTypeFilter;
-			Matchbox Matchbox = MatchboxRegistry.CreateMatchbox(aObject1.GetType());
-			bool Result = Matchbox.Matches(aObject1, aObject2, aMatchLog);
-			_PropertyValueTypeFilter = null;
-			return Result;
+			try
+			{
+				Matchbox Matchbox = MatchboxRegistry.CreateMatchbox(aObject1.GetType());
+				bool Result = Matchbox.Matches(aObject1, aObject2, aMatchLog);
+				return Result;
+			}
+			finally
+			{
+				_PropertyValueTypeFilter = null;
+			}
 		}
 		
 		public static Type PropertyValueTypeFilter
