@@ -845,7 +845,7 @@ namespace quavono
 		/// Changing the row height moves every cell, resizes it and measures its text again. This
 		/// runs even before Initialize, in which case _Columns is null and only the event fires.
 		/// </summary>
-		public int									RowHeight				{get{return _RowHeight;}set{_RowHeight=value;if (_Columns!=null){foreach (MatrixColumn column in _Columns){column.ResyncBounds();foreach (MatrixCell cell in column.Cells){CalculateCellPosition(cell);CalculateCellSize(cell);CalculateRowTextLocation(cell);}}}TriggerRowHeightChanged();}}
+		public int									RowHeight				{get{return _RowHeight;}set{_RowHeight=value;_NeedToCalculateSize=true;if (_Columns!=null){foreach (MatrixColumn column in _Columns){column.ResyncBounds();foreach (MatrixCell cell in column.Cells){CalculateCellPosition(cell);CalculateCellSize(cell);CalculateRowTextLocation(cell);}}}TriggerRowHeightChanged();}}
 		public ColumnSplitterModel					ColumnSplitterModel		{get{return _ColumnSplitterModel;}}
 		/// <summary>
 		/// The size is computed lazily. Every handler that changes row count or column width sets
