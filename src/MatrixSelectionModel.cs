@@ -253,11 +253,12 @@ public class MatrixSelectionModel
 
 			foreach(object lData in value)
 			{
-				// Null entries are skipped. Data with no matching row makes the lookup return
-				// null, which is then dereferenced.
+				// Null entries and data with no matching row are skipped.
 				if (lData != null)
 				{
 					MatrixRow lRow = _Matrix.Rows[lData];
+					if (lRow == null)
+						continue;
 					lRow.Selected = true;
 					_Selection.Add(lRow);
 					if (_MainRow == null)
