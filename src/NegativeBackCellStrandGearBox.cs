@@ -87,7 +87,7 @@ namespace quavono {
 						lNegativeAtomSizer = new NegativeAtomSizer(lCell,lIndex,this._CellStrand.CellBoundsModel,lSizeAtom,lLocationAtom);
 						this._SoftSizer = lNegativeAtomSizer;
 					}
-					else if (this._SoftSizer.Cell == lCell){
+					else if (this._SoftSizer != null && this._SoftSizer.Cell == lCell){
 						lNegativeAtomSizer = this._SoftSizer;
 					}
 					else if (this.SizeMatches(lCell) && i >= lSoftSizerIndex){
@@ -310,7 +310,9 @@ namespace quavono {
 				if (this._SoftSizer.Cell == aCell) {
 					// When the soft cell deflates, the role passes to the next gear. When any
 					// other master deflates, it simply leaves the standby list.
-					this.UpShift();
+					if (this._Gears.Count > 0){
+						this.UpShift();
+					}
 				}
 				else {
 					NegativeAtomSizer lGear = this._Gears[aCell];
@@ -323,7 +325,9 @@ namespace quavono {
 			if (this._CellStrand.SizeDimension == aAtomDimension){
 				// The current soft sizer goes back to standby before the inflating master takes
 				// the role.
-				this._Gears.Add(this._SoftSizer);
+				if (this._SoftSizer.Cell != aCell){
+					this._Gears.Add(this._SoftSizer);
+				}
 				this.DownShift(aCell);
 			}
 		}
