@@ -59,9 +59,9 @@ namespace quavono {
 			this.SizeAtoms.Add(this._SizeAtom);
 			this._SizeAtom.AddListener(this);
 
-			// The face cell's ZOrder value is used as the sizer index, since the strand holds just
+			// Index 0 is used as the sizer index, since the strand holds just
 			// one cell.
-			this._AtomSizer = new NegativeAtomSizer(this._FaceCell,this._FaceCell.ZOrder.Value,aCellBoundsModel,this._SizeAtom,this._LocationAtom);
+			this._AtomSizer = new NegativeAtomSizer(this._FaceCell,0,aCellBoundsModel,this._SizeAtom,this._LocationAtom);
 			this._AtomSizer.Initialize(this.Cells,this.LocationDimension);
 		}
 
