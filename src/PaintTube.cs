@@ -247,23 +247,17 @@ namespace quavono
 
                 try
                 {
-                    // The clip is worked out in form coordinates and then moved into the control's
-                    // own coordinates. Example: bounds at (40, 10) and area (50, 0, 20, 30) give
-                    // clip (10, 0, 10, 20).
+                    // The clip is worked out in form coordinates and set before the transform, so
+                    // it stays in place on the form once the control's offsets are applied.
                     Rectangle lBounds = aControl.CalculatedBounds.FormScrolledClipped.AsRectangle;
                     Rectangle lClip = Rectangle.Intersect(lBounds, aFormScrolledBounds);
 
-                    lClip.X -= lBounds.X;
-                    lClip.Y -= lBounds.Y;
+                    aGraphics.Clip = new Region(lClip);
 
                     // The result of this call is not used; Offset fetches the parent graph again.
                     aControl.GetParentGraph();
 
                     Offset(aGraphics, aControl);
-
-                    // The clip is set after the transform, so it is read in the control's
-                    // translated coordinates.
-                    aGraphics.Clip = new Region(lClip);
 
                     aControl.Paint(aGraphics);
                 }
@@ -405,18 +399,16 @@ namespace quavono
                     Rectangle lClipShedGraphics = aFormScrolledBounds;
                     Rectangle lScrolledBounds = aControl.CalculatedBounds.FormScrolledClipped.AsRectangle;
 
+                    Rectangle lClip = Rectangle.Intersect(lScrolledBounds, lClipShedGraphics);
+
+                    // The clip is set in form coordinates before the offsets are applied, as in
+                    // PaintControlClipped; each OffsetAndClip below narrows it further.
+                    aGraphics.Clip = new Region(lClip);
+
                     ControlCollection lParentGraph = aControl.GetParentGraph();
 
                     ParentOffsetAndClip(aGraphics, lParentGraph);
                     OffsetAndClip(aGraphics, aControl);
-
-                    Rectangle lClip = Rectangle.Intersect(lScrolledBounds, lClipShedGraphics);
-
-                    // Moves the clip from form coordinates into the control's coordinates, as in
-                    // PaintControlClipped.
-                    lClip.Offset(-lScrolledBounds.Left, -lScrolledBounds.Top);
-
-                    aGraphics.Clip = new Region(lClip);
 
                     aControl.Paint(aGraphics);
 
@@ -503,8 +495,8 @@ namespace quavono
     }
 
     /// <summary>
-    /// Paints form-level overlays with their children, each clipped to its own bounds, which are
-    /// used without any translation.
+    /// Paints form-level overlays with their children, each clipped to its own bounds, whose
+    /// location is also the origin the overlay is drawn from.
     /// </summary>
     public class FormOverlayPaintTube : PaintTube
     {
@@ -528,11 +520,16 @@ namespace quavono
 
                     if (lOverlay.Visible)
                     {
+                        GraphicsState lOverlayState = aGraphics.Save();
+
                         aGraphics.Clip = new Region(lOverlay.Bounds.AsRectangle);
+                        aGraphics.TranslateTransform(lOverlay.Bounds.AsRectangle.X, lOverlay.Bounds.AsRectangle.Y);
 
                         lOverlay.Paint(aGraphics);
                         
                         PaintControls(aGraphics, lOverlay.Controls);
+
+                        aGraphics.Restore(lOverlayState);
                     }
                 }
             }
