@@ -50,15 +50,24 @@ namespace quavono
 		{
 			if (IsHot && _Colors.ShowHotBorder)
 			{
-				aGraphics.DrawRectangle(_Pens.HotBorder, _BorderRectangle);
+				using (Pen pen = _Pens.HotBorder)
+				{
+					aGraphics.DrawRectangle(pen, _BorderRectangle);
+				}
 			}
 			else if (IsEnabled && _Colors.ShowBorder)
 			{
-				aGraphics.DrawRectangle(_Pens.Border, _BorderRectangle);
+				using (Pen pen = _Pens.Border)
+				{
+					aGraphics.DrawRectangle(pen, _BorderRectangle);
+				}
 			}
 			else if (IsDisabled && _Colors.ShowDisabledBorder)
 			{
-				aGraphics.DrawRectangle(_Pens.DisabledBorder, _BorderRectangle);
+				using (Pen pen = _Pens.DisabledBorder)
+				{
+					aGraphics.DrawRectangle(pen, _BorderRectangle);
+				}
 			}
 		}
 		
