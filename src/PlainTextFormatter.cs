@@ -42,6 +42,7 @@ namespace quavono
         {
             _Writer = new StreamWriter(serializationStream);
             _Tabs = "";
+            m_idGenerator = new ObjectIDGenerator();
             try
             {
                 WriteObject("", graph);
@@ -66,6 +67,12 @@ namespace quavono
             if (aObject == null)
             {
                 return; 
+            }
+
+            if (aObject is string)
+            {
+                _Writer.WriteLine(_Tabs + (aName.Length > 0 ? aName + " = " : "") + aObject);
+                return;
             }
 
             bool hasToBeSerialized;
