@@ -493,7 +493,10 @@ namespace quavono
 			if (_Controls.Count == 0)
 			{
 				Disconnect();
-				_PopupOverlay.Cycle.AfterShow -= new PopupAfterShowDelegate(PopupOverlayPopupAfterShowHandler);
+				if (_PopupOverlay != null)
+				{
+					_PopupOverlay.Cycle.AfterShow -= new PopupAfterShowDelegate(PopupOverlayPopupAfterShowHandler);
+				}
 				_PopupBlaster = null;
 				_PopupOverlay = null;
 				_ShortcutKeyTriggerPool.Keyboard = null;
