@@ -270,7 +270,10 @@ namespace quavono
 			{
 				if (_SoftSizer.Cell == aCell)
 				{
-					UpShift();
+					if (_Gears.Count > 0)
+					{
+						UpShift();
+					}
 				}
 				else
 				{
@@ -286,7 +289,10 @@ namespace quavono
 			{
 				// The current soft sizer goes back into the pool before DownShift sorts it, so it
 				// can be chosen again if it ranks first.
-				_Gears.Add(_SoftSizer);
+				if (_SoftSizer.Cell != aCell)
+				{
+					_Gears.Add(_SoftSizer);
+				}
 				DownShift(aCell);
 			}
 		}
