@@ -319,10 +319,12 @@ namespace quavono
 		public static PreciseScreenPixel operator / (PreciseScreenPixel aOperand, int aDivisor)
 		{
 			// A zero divisor throws DivideByZeroException. The quotient of raw hundredths is then
-			// read as whole pixels by the constructor; for example, 300 / 2 = 150 becomes 150.00
-			// pixels, which is stored as 15000.
+			// stored directly as hundredths; for example, 300 / 2 = 150 is stored as 150, which
+			// is 1.50 pixels.
 			int vPreciseScreenPixels = (aOperand._PreciseScreenPixels / aDivisor);
-			return new PreciseScreenPixel(vPreciseScreenPixels);
+			PreciseScreenPixel vResult = new PreciseScreenPixel();
+			vResult._PreciseScreenPixels = vPreciseScreenPixels;
+			return vResult;
 		}
 		
 		/// <summary>
