@@ -53,7 +53,7 @@ namespace quavono
 				{
 					Select(aRadioButton);
 				}
-				else
+				else if (aRadioButton == _Selected)
 				{
 					// A button unchecked from outside passes the check to the next button in the
 					// ring, so the group keeps one checked.
