@@ -130,6 +130,7 @@ namespace quavono
         public override NativeMeasurement Clone()
         {
             ScreenPixel aCopy = new ScreenPixel(_ScreenPixels);
+            aCopy._PrinterPixelsPerInch = _PrinterPixelsPerInch;
             return aCopy;
         }
 
