@@ -41,6 +41,7 @@ namespace quavono
 
       _Manager  = new SideCarManager(_PopupMenu.MenuItemButtons);
       _Manager.BeforeMenuItemSelected += new BeforeMenuItemSelectedDelegate(SideCarManagerBeforeMenuItemSelectedHandler);
+      _Manager.AfterMenuItemSelected  += new AfterMenuItemSelectedDelegate(SideCarManagerAfterMenuItemSelectedHandler);
       _Manager.BeforeShowBlastSideCar += new SideCarControllerBeforeShowBlastDelegate(SideCarManagerBeforeShowBlastHandler);
       _Manager.AfterHideBlastSideCar  += new SideCarControllerAfterHideBlastDelegate(SideCarManagerAfterHideBlastHandler);
       _Manager.Previous               += new SideCarControllerPreviousDelegate(SideCarManagerPreviousHandler);
