@@ -199,29 +199,38 @@ namespace quavono
 		{
 			StopTimer();
 
-			if (_HideTarget != null)
+			MenuItemButton	kHideTarget	= _HideTarget;
+
+			if (kHideTarget != null)
 			{
 				// The popup closes only if the pointer has really left its button; if it came back
 				// during the wait, nothing is hidden.
-				if (_HideTarget.IsCold && _HideTarget.MenuItem.HasSideCar)
+				if (kHideTarget.IsCold && kHideTarget.MenuItem.HasSideCar)
 				{
-					MenuItemButtonTrigger	kMenuItemButtonTrigger	= _Triggers[_HideTarget.MenuItem];
+					MenuItemButtonTrigger	kMenuItemButtonTrigger	= _Triggers[kHideTarget.MenuItem];
 
 					kMenuItemButtonTrigger.Hide();
 
-					_SideCarHotSensor.HotChanged -= new ControlHotChangedDelegate(SideCarHotSensorHotChangedHandler);
+					HotSensor	kSideCarHotSensor	= _SideCarHotSensor;
 					_SideCarHotSensor	= null;
+
+					if (kSideCarHotSensor != null)
+					{
+						kSideCarHotSensor.HotChanged -= new ControlHotChangedDelegate(SideCarHotSensorHotChangedHandler);
+					}
 				}
 				
 				_HideTarget		= null;
 			}
 
-			if (_ShowTarget != null)
+			MenuItemButton	kShowTarget	= _ShowTarget;
+
+			if (kShowTarget != null)
 			{
 				// The popup opens only if the pointer is still on the button when the wait ends.
-				if (_ShowTarget.IsHot && _ShowTarget.MenuItem.HasSideCar)
+				if (kShowTarget.IsHot && kShowTarget.MenuItem.HasSideCar)
 				{
-					MenuItemButtonTrigger	kMenuItemButtonTrigger	= _Triggers[_ShowTarget.MenuItem];
+					MenuItemButtonTrigger	kMenuItemButtonTrigger	= _Triggers[kShowTarget.MenuItem];
 
 					ThreadingBaton	kThreadingBaton	= kMenuItemButtonTrigger.Control.Form.PopupOverlay.ShowPopupBaton;
 
@@ -616,6 +625,9 @@ namespace quavono
 		{
 			_ChildrenSensorPack.Off();
 			_ChildrenVisibleSensorPack.Off();
+
+			_ButtonHotSensor.HotChanged	-= new ControlHotChangedDelegate(ButtonHotSensorHotChangedHandler);
+			_Timer.Dispose();
 
 			DisconnectControllers();
 			KillTriggers();
