@@ -50,7 +50,7 @@ namespace quavono
 
 			// As with the smooth calibrator, the last small step takes up the remainder so the end
 			// of the content can be reached.
-			_LastSmallChange = VirtualVisibleRunnerLength % SmallChange;
+			_LastSmallChange = SmallChange != 0 ? VirtualVisibleRunnerLength % SmallChange : 0;
 			if (_LastSmallChange == 0){
 				_LastSmallChange = SmallChange;
 			}
