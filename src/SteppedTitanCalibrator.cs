@@ -75,7 +75,7 @@ namespace quavono
 			// This is the remainder left over by the last, partial step before the end. With a
 			// range of 100 and a step of 30 it is 10. When the range divides evenly, a full step
 			// is used instead.
-			_LastSmallChange = VirtualVisibleRunnerLength % SmallChange;
+			_LastSmallChange = SmallChange != 0 ? VirtualVisibleRunnerLength % SmallChange : 0;
 
 			if (_LastSmallChange == 0)
 			{
