@@ -10,6 +10,7 @@ namespace quavono
     [Toolbar]
     [RightShutterDivided]
     [RightShutter]
+    [BasementAttribute]
     public class Parapet : GridBag
     {
         ContainerCell _TopRightCell;
