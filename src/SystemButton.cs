@@ -67,9 +67,13 @@ namespace quavono
 			base.Copy (aSource);
 			
 			SystemButton source = (SystemButton)aSource;
-			// Only the default flag is copied, and the base class copies the rest. The text, the
-			// font and the measured layout are not copied here.
+			// The default flag, the text, the font and the alignment are copied here, the layout is
+			// measured again, and the base class copies the rest.
 			_Default = source._Default;
+			_Text = source._Text;
+			_Font = source._Font;
+			_TextAlignment = source._TextAlignment;
+			_TextMetric = TextRuler.MeasureAndPosition(_Text, _Font, Bounds.Size, _TextAlignment);
 		}
 		
 		protected virtual void OnClick()
