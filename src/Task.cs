@@ -58,12 +58,24 @@ namespace quavono
     {
       this.StartWorking();
       _Baton.Take();
-      // Blocking skips the work of runs already queued, but they still pass through start and
-      // complete.
-      if (!_Blocked)
-        this.DoTask(aState);
-      this.CompleteWorking();
-      _Baton.Return();
+      try
+      {
+        // Blocking skips the work of runs already queued, but they still pass through start and
+        // complete.
+        if (!_Blocked)
+          this.DoTask(aState);
+      }
+      finally
+      {
+        try
+        {
+          this.CompleteWorking();
+        }
+        finally
+        {
+          _Baton.Return();
+        }
+      }
     }
 
     //==========
