@@ -34,9 +34,18 @@ namespace quavono
     /// </summary>
     public void Copy(HorizontalAlignment aHorizontalAlignment)
     {
+      this.Clear();
       this._Left = aHorizontalAlignment._Left;
       this._Center = aHorizontalAlignment._Center;
       this._Right = aHorizontalAlignment._Right;
+      this.CopyExtraFlags(aHorizontalAlignment);
+    }
+
+    /// <summary>
+    /// Lets subclasses copy their extra flags during Copy.
+    /// </summary>
+    protected virtual void CopyExtraFlags(HorizontalAlignment aSource)
+    {
     }
 
     public bool Left
@@ -127,6 +136,13 @@ namespace quavono
     {
       base.Clear();
       _Justify = false;
+    }
+
+    protected override void CopyExtraFlags(HorizontalAlignment aSource)
+    {
+      JustifyAlignment l_Source = aSource as JustifyAlignment;
+      if (l_Source != null)
+        _Justify = l_Source._Justify;
     }
 
     public bool Justify
