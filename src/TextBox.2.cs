@@ -826,19 +826,31 @@ namespace quavono
         // control.
         if (_Colors.ShowFill && IsTranslucent(_Colors.HotFill))
         {
-          aGraphics.FillRectangle (_Brushes.Fill, _FillRectangle);
+          using (Brush brush = _Brushes.Fill)
+          {
+            aGraphics.FillRectangle (brush, _FillRectangle);
+          }
         }
         // The hot fill is painted whether it is opaque or translucent; the normal fill under it is
         // added only in the translucent case.
-        aGraphics.FillRectangle (_Brushes.HotFill, _FillRectangle);
+        using (Brush brush = _Brushes.HotFill)
+        {
+          aGraphics.FillRectangle (brush, _FillRectangle);
+        }
       }
       else if (IsEnabled  && _Colors.ShowFill)
       {
-        aGraphics.FillRectangle (_Brushes.Fill, _FillRectangle);
+        using (Brush brush = _Brushes.Fill)
+        {
+          aGraphics.FillRectangle (brush, _FillRectangle);
+        }
       }
       else if (IsDisabled && _Colors.ShowDisabledFill)
       {
-        aGraphics.FillRectangle (_Brushes.DisabledFill, _FillRectangle);
+        using (Brush brush = _Brushes.DisabledFill)
+        {
+          aGraphics.FillRectangle (brush, _FillRectangle);
+        }
       }
     }
 
@@ -847,15 +859,24 @@ namespace quavono
       // As with the fill, the hot border takes precedence over the enabled and disabled borders.
       if (IsHot && _Colors.ShowHotBorder)
       {
-        aGraphics.DrawRectangle (_Pens.HotBorder, _BorderRectangle);
+        using (Pen pen = _Pens.HotBorder)
+        {
+          aGraphics.DrawRectangle (pen, _BorderRectangle);
+        }
       }
       else if (IsEnabled && _Colors.ShowBorder)
       {
-        aGraphics.DrawRectangle (_Pens.Border, _BorderRectangle);
+        using (Pen pen = _Pens.Border)
+        {
+          aGraphics.DrawRectangle (pen, _BorderRectangle);
+        }
       }
       else if (IsDisabled && _Colors.ShowDisabledBorder)
       {
-        aGraphics.DrawRectangle (_Pens.DisabledBorder, _BorderRectangle);
+        using (Pen pen = _Pens.DisabledBorder)
+        {
+          aGraphics.DrawRectangle (pen, _BorderRectangle);
+        }
       }
     }
 
@@ -863,7 +884,10 @@ namespace quavono
     {
       if (IsFocused)
       {
-        aGraphics.DrawRectangle (_Pens.Focus, _FocusRectangle);
+        using (Pen pen = _Pens.Focus)
+        {
+          aGraphics.DrawRectangle (pen, _FocusRectangle);
+        }
       }
     }
 
