@@ -56,8 +56,8 @@ namespace quavono
 
         protected override void Calibrate()
         {
-            // Runs on the AutoSize.Width flag, not a height flag.
-            if (this.TextBoxDropDown.AutoSize.Width == true)
+            // Runs on the AutoSize.Height flag.
+            if (this.TextBoxDropDown.AutoSize.Height == true)
             {
                 this.TextBoxDropDown.PaintDeck?.StartCacheMode();
 
