@@ -91,6 +91,8 @@ namespace quavono
 				Shadow.Hide();
 			}
 
+			AdjustSize();
+
 			// The offset is chosen before the popup is moved and refreshed.
 			AdjustPopupVerticalOffset();
 
