@@ -208,15 +208,23 @@ namespace quavono
 
 				if (!value.Selected)
 				{
-					if (_SelectedTextButton != null)
+					_SelectingTextButton = true;
+					try
 					{
-						_SelectedTextButton.Selected = false;
-						_SelectedTextButton.Locked = false;
-					}
-					_SelectedTextButton = value;
-					_SelectedTextButton.Selected = true;
+						if (_SelectedTextButton != null)
+						{
+							_SelectedTextButton.Selected = false;
+							_SelectedTextButton.Locked = false;
+						}
+						_SelectedTextButton = value;
+						_SelectedTextButton.Selected = true;
 
-					TriggerTextSelected(_SelectedTextButton);
+						TriggerTextSelected(_SelectedTextButton);
+					}
+					finally
+					{
+						_SelectingTextButton = false;
+					}
 				}
 			}
 		}
