@@ -55,7 +55,7 @@ namespace quavono
 			set
 			{
 				_TextModel = value;
-				_TextMetric = null;
+				_TextMetric = value == null ? new quavono.NullTextMetric() : null;
 			}
 		}
 		#endregion
