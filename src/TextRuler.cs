@@ -348,6 +348,7 @@ namespace quavono {
         }
         int leftEdge = FindLeftEdge(bitmap);
         int rightEdge = FindRightEdge(bitmap);
+        bitmap.Dispose();
         // Leading spaces draw no ink, so the left edge moves left by their width and may go
         // negative; e.g. edge 2 with two spaces of 3 gives -4.
         if (aText.StartsWith(TextMarkups.Space))
@@ -413,6 +414,7 @@ namespace quavono {
           graphics.DrawString(aText, aFont, Brushes.Black, 0.0f, 0.0f, textFormat);
         }
         int leftEdge = FindLeftEdge(bitmap);
+        bitmap.Dispose();
         if (aText.StartsWith(TextMarkups.Space))
           leftEdge -= MeasureLeadingSpaces(aText, aFont);
         return new Point(leftEdge, drawStringOffset.Offset.Y);
