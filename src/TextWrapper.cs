@@ -92,6 +92,8 @@ namespace quavono {
       }
       // Kept so Wrap resumes after the same text as the word-level line.
       newLine.LastCharacterPosition = aLine.LastCharacterPosition;
+      newLine.EndOfParagraph = aLine.EndOfParagraph;
+      newLine.IsFull = aLine.IsFull;
       return newLine;
     }
     
@@ -148,7 +150,7 @@ namespace quavono {
       // line.
       int currentCharacterPosition = leadingSpaces;
       int currentWordStartingPosition = 0;
-      bool finishedOut = false;
+      bool finishedOut = (currentCharacterPosition >= aText.Length);
       bool finishedEOP = false;
       bool finishedWrap = false;
       while (!wordWrapRuler.OutOfSpace && !finishedOut && !finishedEOP && !finishedWrap) {
