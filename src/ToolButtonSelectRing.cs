@@ -191,16 +191,21 @@ namespace quavono {
 				if (value == null) {
 					throw(new Exception(GetType().FullName + ".set_SelectedToolButton(): value is null."));
 				} else {
-					// This setter does not use the guard or Refresh, so the Selected writes below
-					// run the changed handlers and can reach Select.
+					// This setter does not use Refresh; the guard keeps the Selected writes below
+					// from running the changed handlers.
 					if (value.Selected == false) {
-						if (_SelectedToolButton != null) {
-							_SelectedToolButton.Selected = false;
-							_SelectedToolButton.Locked = false;
+						_SelectingToolButton = true;
+						try {
+							if (_SelectedToolButton != null) {
+								_SelectedToolButton.Selected = false;
+								_SelectedToolButton.Locked = false;
+							}
+							_SelectedToolButton = value;
+							_SelectedToolButton.Selected = true;
+							TriggerToolSelected(_SelectedToolButton);
+						} finally {
+							_SelectingToolButton = false;
 						}
-						_SelectedToolButton = value;
-						_SelectedToolButton.Selected = true;
-						TriggerToolSelected(_SelectedToolButton);
 					}
 				}
 			}
