@@ -44,15 +44,18 @@ namespace quavono
 		{
 			if (IsNormal)
 				{
-				aGraphics.FillRectangle(_Brushes.Fill, _FillRectangle);
+				using (Brush lBrush = _Brushes.Fill)
+					aGraphics.FillRectangle(lBrush, _FillRectangle);
 				}
 			else if (IsDisabled)
 				{
-				aGraphics.FillRectangle(_Brushes.DisabledFill, _FillRectangle);
+				using (Brush lBrush = _Brushes.DisabledFill)
+					aGraphics.FillRectangle(lBrush, _FillRectangle);
 				}
 			if (IsHot)
 				{
-				aGraphics.FillRectangle(_Brushes.HotFill, _FillRectangle);
+				using (Brush lBrush = _Brushes.HotFill)
+					aGraphics.FillRectangle(lBrush, _FillRectangle);
 				}
 		}
 
@@ -82,15 +85,18 @@ namespace quavono
 		{
 			if (IsHot)
 				{
-				aGraphics.DrawString(_TreeViewNode.Text, _TreeViewNode.Font, _Brushes.HotText, _FillRectangle, _Format);
+				using (Brush lBrush = _Brushes.HotText)
+					aGraphics.DrawString(_TreeViewNode.Text, _TreeViewNode.Font, lBrush, _FillRectangle, _Format);
 				}
 			else if (IsNormal)
 				{
-				aGraphics.DrawString(_TreeViewNode.Text, _TreeViewNode.Font, _Brushes.Text, _FillRectangle, _Format);
+				using (Brush lBrush = _Brushes.Text)
+					aGraphics.DrawString(_TreeViewNode.Text, _TreeViewNode.Font, lBrush, _FillRectangle, _Format);
 				}
 			else if (IsDisabled)
 				{
-				aGraphics.DrawString(_TreeViewNode.Text, _TreeViewNode.Font, _Brushes.DisabledText, _FillRectangle, _Format);
+				using (Brush lBrush = _Brushes.DisabledText)
+					aGraphics.DrawString(_TreeViewNode.Text, _TreeViewNode.Font, lBrush, _FillRectangle, _Format);
 				}
 		}
 
@@ -120,6 +126,8 @@ namespace quavono
 			_Colors = null;
 			_Brushes = null;
 			_Pens = null;
+			if (_Format != null)
+				_Format.Dispose();
 			_Format = null;
 		}
 	}
