@@ -926,6 +926,7 @@ namespace quavono
 			PaintDeck.MainPaintPlanner.BeforeTwoWayShuttering (this);
 
 			_SqueezableHub.End ();
+			((ISqueezable) _DragLocation).End ();
 			// State is settled before the AfterExpand and Collapse calls below, which depend on
 			// which side ended at zero.
 			UpdateDividerState ();
@@ -975,8 +976,8 @@ namespace quavono
 
 
 		/// <summary>
-		/// No state update here; the squeezables restore sizes and the originally collapsed side
-		/// gets its AfterExpand.
+		/// The squeezables restore sizes, the originally collapsed side gets its AfterExpand and
+		/// the state is read back from the restored sizes.
 		/// </summary>
 		private void DragCycleCancelHandler ()
 		{
@@ -1001,6 +1002,7 @@ namespace quavono
 					}
 				}
 			}
+			UpdateDividerStateDuringDrag ();
 		}
 		#endregion Drag-related
 
