@@ -168,6 +168,7 @@ namespace quavono
             TypographicPoint aCopy = new TypographicPoint();
             aCopy._Points = _Points;
             aCopy._HideZeroDecimals = _HideZeroDecimals;
+            aCopy._PrinterPixelsPerInch = _PrinterPixelsPerInch;
             return aCopy;
         }
 
@@ -403,7 +404,7 @@ namespace quavono
         public static TypographicPoint operator *(TypographicPoint aOperand1, TypographicPoint aOperand2)
         {
             TypographicPoint aResult = new TypographicPoint();
-            aResult._Points = aOperand1._Points * aOperand2._Points;
+            aResult._Points = aOperand1._Points * aOperand2._Points / Multiplier;
             return aResult;
         }
 
@@ -417,7 +418,7 @@ namespace quavono
         public static TypographicPoint operator /(TypographicPoint aOperand1, TypographicPoint aOperand2)
         {
             TypographicPoint aResult = new TypographicPoint();
-            aResult._Points = aOperand1._Points / aOperand2._Points;
+            aResult._Points = aOperand1._Points * Multiplier / aOperand2._Points;
             return aResult;
         }
 
