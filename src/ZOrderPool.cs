@@ -327,6 +327,7 @@ namespace quavono
         // sibling, or one where no earlier sibling exists, is silently ignored.
         if (lMoveRelativeTo != -1 && aNewIndex >= lMoveRelativeTo)
         {
+          aNewIndex = FindPreviousSibling (aControl, aNewIndex+1);
           int lEndIndex = FindEndOfChildRange (aControl, lControlIndex);
           int lCount    = lEndIndex - lControlIndex + 1;
 
