@@ -889,28 +889,28 @@ namespace quavono {
                 // not show whatever was drawn underneath; this only happens when the normal fill
                 // is itself shown.
                 if (_Colors.ShowFill && IsTranslucent(_Colors.HotSelectedFill)) {
-                    aGraphics.FillRectangle(_Brushes.Fill, _FillRectangle);
+                    using (Brush b = _Brushes.Fill) aGraphics.FillRectangle(b, _FillRectangle);
                 }
-                aGraphics.FillRectangle(_Brushes.HotSelectedFill, _FillRectangle);
+                using (Brush b = _Brushes.HotSelectedFill) aGraphics.FillRectangle(b, _FillRectangle);
             } else if (IsHot && _Colors.ShowHotFill) {
                 if (_Colors.ShowFill && IsTranslucent(_Colors.HotFill)) {
-                    aGraphics.FillRectangle(_Brushes.Fill, _FillRectangle);
+                    using (Brush b = _Brushes.Fill) aGraphics.FillRectangle(b, _FillRectangle);
                 }
-                aGraphics.FillRectangle(_Brushes.HotFill, _FillRectangle);
+                using (Brush b = _Brushes.HotFill) aGraphics.FillRectangle(b, _FillRectangle);
             } else if (IsDisabledSelected && _Colors.ShowDisabledSelectedFill) {
                 if (_Colors.ShowFill && IsTranslucent(_Colors.DisabledSelectedFill)) {
-                    aGraphics.FillRectangle(_Brushes.Fill, _FillRectangle);
+                    using (Brush b = _Brushes.Fill) aGraphics.FillRectangle(b, _FillRectangle);
                 }
-                aGraphics.FillRectangle(_Brushes.DisabledSelectedFill, _FillRectangle);
+                using (Brush b = _Brushes.DisabledSelectedFill) aGraphics.FillRectangle(b, _FillRectangle);
             } else if (IsSelected && _Colors.ShowSelectedFill) {
                 if (_Colors.ShowFill && IsTranslucent(_Colors.SelectedFill)) {
-                    aGraphics.FillRectangle(_Brushes.Fill, _FillRectangle);
+                    using (Brush b = _Brushes.Fill) aGraphics.FillRectangle(b, _FillRectangle);
                 }
-                aGraphics.FillRectangle(_Brushes.SelectedFill, _FillRectangle);
+                using (Brush b = _Brushes.SelectedFill) aGraphics.FillRectangle(b, _FillRectangle);
             } else if (IsEnabled && _Colors.ShowFill) {
-                aGraphics.FillRectangle(_Brushes.Fill, _FillRectangle);
+                using (Brush b = _Brushes.Fill) aGraphics.FillRectangle(b, _FillRectangle);
             } else if (IsDisabled && _Colors.ShowDisabledFill) {
-                aGraphics.FillRectangle(_Brushes.DisabledFill, _FillRectangle);
+                using (Brush b = _Brushes.DisabledFill) aGraphics.FillRectangle(b, _FillRectangle);
             }
         }
 
@@ -918,20 +918,20 @@ namespace quavono {
             // While the list is dropped down the border always uses the hot pen, regardless of any
             // Show flag, so the closed control keeps its outline next to the open popup.
             if (IsDisplayed) {
-                aGraphics.DrawRectangle(_Pens.HotBorder, _BorderRectangle);
+                using (Pen p = _Pens.HotBorder) aGraphics.DrawRectangle(p, _BorderRectangle);
             } else if (IsHotSelected && _Colors.ShowHotSelectedBorder) {
-                aGraphics.DrawRectangle(_Pens.HotSelectedBorder, _BorderRectangle);
+                using (Pen p = _Pens.HotSelectedBorder) aGraphics.DrawRectangle(p, _BorderRectangle);
             } else if (IsHot && _Colors.ShowHotBorder) {
-                aGraphics.DrawRectangle(_Pens.HotBorder, _BorderRectangle);
+                using (Pen p = _Pens.HotBorder) aGraphics.DrawRectangle(p, _BorderRectangle);
             } else if (IsDisabledSelected && _Colors.ShowDisabledSelectedBorder) {
-                aGraphics.DrawRectangle(_Pens.DisabledSelectedBorder, _BorderRectangle);
+                using (Pen p = _Pens.DisabledSelectedBorder) aGraphics.DrawRectangle(p, _BorderRectangle);
             } else if (IsSelected && _Colors.ShowSelectedBorder) {
-                aGraphics.DrawRectangle(_Pens.SelectedBorder, _BorderRectangle);
+                using (Pen p = _Pens.SelectedBorder) aGraphics.DrawRectangle(p, _BorderRectangle);
             } else if (IsEnabled && _Colors.ShowBorder) {
-                aGraphics.DrawRectangle(_Pens.Border, _BorderRectangle);
+                using (Pen p = _Pens.Border) aGraphics.DrawRectangle(p, _BorderRectangle);
             }
             else if (IsDisabled && _Colors.ShowDisabledBorder) {
-                aGraphics.DrawRectangle(_Pens.DisabledBorder, _BorderRectangle);
+                using (Pen p = _Pens.DisabledBorder) aGraphics.DrawRectangle(p, _BorderRectangle);
             }
         }
 
@@ -940,8 +940,8 @@ namespace quavono {
                 // The black dotted pen is drawn first and the coloured dotted pen second; their
                 // dash offsets differ by one, so the dots interleave into an alternating
                 // two-colour focus line.
-                aGraphics.DrawRectangle(_Pens.FocusBlack, _FocusRectangle);
-                aGraphics.DrawRectangle(_Pens.Focus, _FocusRectangle);
+                using (Pen p = _Pens.FocusBlack) aGraphics.DrawRectangle(p, _FocusRectangle);
+                using (Pen p = _Pens.Focus) aGraphics.DrawRectangle(p, _FocusRectangle);
             }
         }
 
