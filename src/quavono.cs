@@ -431,7 +431,7 @@ namespace quavono
       _LineCount = 1;
       _Font = TackleBox.Fonts.Font;
       _Text = string.Empty;
-      _TextAlignment = new TextAlignment();
+      _TextAlignment = new StandardTextAlignment();
       _TextAlignment.Changed += TextAlignmentChangedHandler;
       }
 
