@@ -79,5 +79,32 @@ namespace quavono.Tests
 				lForm.WindowsForm.Close();
 			}
 		}
+
+		[Fact]
+		public void ACancelledDragOfACollapsedDividerLeavesItCollapsed()
+		{
+			ApplicationForm lForm = new ApplicationForm();
+			try
+			{
+				Gable lGable = GridBagLayouts.Gable;
+				Show(lForm, lGable);
+				lGable.LeftDivider.Collapse();
+				FakeUser lUser = new FakeUser((FormAdapter)lForm.WindowsForm);
+				Point lPoint = lGable.LeftDivider.CalculatedBounds.FormScrolledClipped.Location;
+				lPoint.Offset(1, 1);
+				lUser.LeftMouseDown(lPoint);
+				lPoint.Offset(40, 0);
+				lUser.MouseMove(lPoint);
+				Assert.Equal(40, lGable.LeftCell.Bounds.Width);
+				lUser.RightClick(lPoint);
+				lUser.LeftMouseUp(lPoint);
+				Assert.Equal(0, lGable.LeftCell.Bounds.Width);
+				Assert.True(lGable.LeftDivider.Collapsed);
+			}
+			finally
+			{
+				lForm.WindowsForm.Close();
+			}
+		}
 	}
 }
