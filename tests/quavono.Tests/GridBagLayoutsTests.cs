@@ -106,5 +106,32 @@ namespace quavono.Tests
 				lForm.WindowsForm.Close();
 			}
 		}
+
+		[Fact]
+		public void ACancelledDragThatClosedASideOfATwoWayDividerLeavesItExpanded()
+		{
+			ApplicationForm lForm = new ApplicationForm();
+			try
+			{
+				Crest lCrest = GridBagLayouts.Crest;
+				Show(lForm, lCrest);
+				int lTop = lCrest.TopLeftCell.Bounds.Height;
+				FakeUser lUser = new FakeUser((FormAdapter)lForm.WindowsForm);
+				Point lPoint = lCrest.LeftUpDownDivider.CalculatedBounds.FormScrolledClipped.Location;
+				lPoint.Offset(1, 1);
+				lUser.LeftMouseDown(lPoint);
+				lPoint.Offset(0, -lTop);
+				lUser.MouseMove(lPoint);
+				Assert.True(lCrest.LeftUpDownDivider.Collapsed);
+				lUser.RightClick(lPoint);
+				lUser.LeftMouseUp(lPoint);
+				Assert.Equal(lTop, lCrest.TopLeftCell.Bounds.Height);
+				Assert.True(lCrest.LeftUpDownDivider.Expanded);
+			}
+			finally
+			{
+				lForm.WindowsForm.Close();
+			}
+		}
 	}
 }
