@@ -76,5 +76,50 @@ namespace quavono.Tests
 				lForm.WindowsForm.Close();
 			}
 		}
+
+		// Two labels scrolled partly out of the box's top left corner: the upper one's background and
+		// the lower one's foreground are repainted where the labels stand, inside the box.
+		[Fact]
+		public void LabelsCutOffAtTheTopLeftRepaintOverlapsWhereTheyStand()
+		{
+			ApplicationForm lForm = new ApplicationForm();
+			try
+			{
+				Ancone lLayout = TestForms.Layout(lForm);
+				ScrollBox lScrollBox = new ScrollBox();
+				lScrollBox.Bounds.AsRectangle = new Rectangle(10, 10, 200, 120);
+				lScrollBox.Initialize(new Size(600, 400), new Point(30, 20));
+				lScrollBox.Parent = lLayout.WorkspaceCell;
+				Label lUnder = new Label();
+				lUnder.Bounds.AsRectangle = new Rectangle(0, 0, 150, 100);
+				lUnder.Parent = lScrollBox.Pan;
+				lUnder.Colors.Fill = Color.Red;
+				Label lOver = new Label();
+				lOver.Bounds.AsRectangle = new Rectangle(0, 0, 100, 60);
+				lOver.Parent = lScrollBox.Pan;
+				lOver.Colors.Fill = Color.Blue;
+				TestForms.Show(lForm);
+
+				Rectangle lShown = lOver.CalculatedBounds.FormScrolledClipped.AsRectangle;
+				Assert.Equal(new Size(70, 40), lShown.Size);
+				using (Bitmap lScreen = new Bitmap(640, 480))
+				using (Graphics lGraphics = Graphics.FromImage(lScreen))
+				{
+					lGraphics.Clear(Color.Magenta);
+					new BackgroundPaintTube(lOver).PaintBackground(lGraphics, lShown);
+					Assert.Equal(Color.Red.ToArgb(), lScreen.GetPixel(lShown.Right - 2, lShown.Bottom - 2).ToArgb());
+					Assert.Equal(Color.Magenta.ToArgb(), lScreen.GetPixel(lShown.Left - 2, lShown.Top - 2).ToArgb());
+
+					lGraphics.Clear(Color.Magenta);
+					new ForegroundPaintTube(lUnder).PaintForeground(lGraphics, lShown);
+					Assert.Equal(Color.Blue.ToArgb(), lScreen.GetPixel(lShown.Right - 2, lShown.Bottom - 2).ToArgb());
+					Assert.Equal(Color.Magenta.ToArgb(), lScreen.GetPixel(lShown.Left - 2, lShown.Top - 2).ToArgb());
+				}
+			}
+			finally
+			{
+				lForm.WindowsForm.Close();
+			}
+		}
 	}
 }
