@@ -66,15 +66,18 @@ namespace quavono
 		{
 			if (IsHot && _Colors.ShowHotBorder)
 				{
-				aGraphics.DrawRectangle(_Pens.HotBorder, _BorderRectangle);
+				using (Pen lPen = _Pens.HotBorder)
+					aGraphics.DrawRectangle(lPen, _BorderRectangle);
 				}
 			else if (IsNormal)
 				{
-				aGraphics.DrawRectangle(_Pens.Border, _BorderRectangle);
+				using (Pen lPen = _Pens.Border)
+					aGraphics.DrawRectangle(lPen, _BorderRectangle);
 				}
 			else if (IsDisabled)
 				{
-				aGraphics.DrawRectangle(_Pens.DisabledBorder, _BorderRectangle);
+				using (Pen lPen = _Pens.DisabledBorder)
+					aGraphics.DrawRectangle(lPen, _BorderRectangle);
 				}
 		}
 
