@@ -25,18 +25,18 @@ namespace quavono
 			{
 				if ( _Colors.ShowFill && IsTranslucent( _Colors.HotFill ) )
 				{
-					aGraphics.FillRectangle( _Brushes.Fill, _FillRectangle );
+					using ( Brush brush = _Brushes.Fill ) aGraphics.FillRectangle( brush, _FillRectangle );
 				}	
-				aGraphics.FillRectangle( _Brushes.HotFill, _FillRectangle );
+				using ( Brush brush = _Brushes.HotFill ) aGraphics.FillRectangle( brush, _FillRectangle );
 											 
 			}
 			else if ( this.IsEnabled && _Colors.ShowFill )
 			{
-				aGraphics.FillRectangle( _Brushes.Fill, _FillRectangle );
+				using ( Brush brush = _Brushes.Fill ) aGraphics.FillRectangle( brush, _FillRectangle );
 			}
 			else if ( this.IsDisabled && _Colors.ShowDisabledFill )
 			{
-				aGraphics.FillRectangle( _Brushes.DisabledFill, _FillRectangle );
+				using ( Brush brush = _Brushes.DisabledFill ) aGraphics.FillRectangle( brush, _FillRectangle );
 			}
 			
 		}
