@@ -28,17 +28,29 @@ namespace quavono
 				// shows through instead of the parent's background.
 				if (_Colors.ShowFill && IsTranslucent(_Colors.HotFill))
 				{
-					aGraphics.FillRectangle(_Brushes.Fill, _FillRectangle);
+					using (Brush brush = _Brushes.Fill)
+					{
+						aGraphics.FillRectangle(brush, _FillRectangle);
+					}
 				}
-				aGraphics.FillRectangle(_Brushes.HotFill, _FillRectangle);
+				using (Brush brush = _Brushes.HotFill)
+				{
+					aGraphics.FillRectangle(brush, _FillRectangle);
+				}
 			}
 			else if (IsEnabled && _Colors.ShowFill)
 			{
-				aGraphics.FillRectangle(_Brushes.Fill, _FillRectangle);
+				using (Brush brush = _Brushes.Fill)
+				{
+					aGraphics.FillRectangle(brush, _FillRectangle);
+				}
 			}
 			else if (IsDisabled && _Colors.ShowDisabledFill)
 			{
-				aGraphics.FillRectangle(_Brushes.DisabledFill, _FillRectangle);
+				using (Brush brush = _Brushes.DisabledFill)
+				{
+					aGraphics.FillRectangle(brush, _FillRectangle);
+				}
 			}
 		}
 		
