@@ -108,6 +108,7 @@ private Bitmap GenerateDisabled() {
       }
     }
   }
+  result.MakeTransparent(_TransparentColor);
   return result;
 }
 
