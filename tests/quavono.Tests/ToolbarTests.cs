@@ -45,5 +45,26 @@ namespace quavono.Tests
 				lForm.WindowsForm.Close();
 			}
 		}
+
+		// An icon with an opaque white background: its hot image (shadow at 2,2 under the icon) and
+		// its disabled image keep that background see-through.
+		[Fact]
+		public void ToolButtonHotAndDisabledImagesKeepTheIconBackgroundTransparent()
+		{
+			Bitmap lIcon = new Bitmap(8, 8);
+			using (Graphics lGraphics = Graphics.FromImage(lIcon))
+			{
+				lGraphics.Clear(Color.White);
+				lGraphics.FillRectangle(Brushes.Black, 2, 2, 3, 3);
+			}
+			ToolButton lButton = new ToolButton();
+			lButton.Image = lIcon;
+			Bitmap lHot = (Bitmap)lButton.GeneratedImages.Hot;
+			Assert.Equal(TackleBox.Colors.IconShadow.ToArgb(), lHot.GetPixel(6, 6).ToArgb());
+			Assert.Equal(0, lHot.GetPixel(9, 9).A);
+			Bitmap lDisabled = (Bitmap)lButton.GeneratedImages.Disabled;
+			Assert.Equal(TackleBox.Colors.IconDisabled.ToArgb(), lDisabled.GetPixel(3, 3).ToArgb());
+			Assert.Equal(0, lDisabled.GetPixel(0, 0).A);
+		}
 	}
 }
