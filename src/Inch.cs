@@ -111,10 +111,9 @@ namespace quavono
 		/// </summary>
 		public override NativeMeasurement Clone()
 		{
-			// Only the length is copied. PrinterPixelsPerInch is left at 0 in the copy, so
-			// InPrinterPixels on the clone returns 0 until it is set.
 			Inch vInch = new Inch();
 			vInch._Inches = _Inches;
+			vInch._PrinterPixelsPerInch = _PrinterPixelsPerInch;
 			return vInch;
 		}
 
