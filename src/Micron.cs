@@ -102,8 +102,9 @@ namespace quavono
 		/// </summary>
 		public override NativeMeasurement Clone()
 		{
-			// Only the length is copied. PrinterPixelsPerInch is left at 0 in the copy.
-			return new Micron(_Microns);
+			Micron vMicron = new Micron(_Microns);
+			vMicron._PrinterPixelsPerInch = _PrinterPixelsPerInch;
+			return vMicron;
 		}
 
 		/// <summary>
