@@ -112,9 +112,9 @@ namespace quavono
 		/// </summary>
 		public override NativeMeasurement Clone()
 		{
-			// Only the length is copied. PrinterPixelsPerInch stays 0 in the copy.
 			Millimeter vMillimeter = new Millimeter();
 			vMillimeter._Millimeters = _Millimeters;
+			vMillimeter._PrinterPixelsPerInch = _PrinterPixelsPerInch;
 			return vMillimeter;
 		}
 
