@@ -112,9 +112,9 @@ namespace quavono
 		/// </summary>
 		public override NativeMeasurement Clone()
 		{
-			// Only the length is copied. PrinterPixelsPerInch stays 0 in the copy.
 			PreciseScreenPixel vPreciseScreenPixel = new PreciseScreenPixel();
 			vPreciseScreenPixel._PreciseScreenPixels = _PreciseScreenPixels;
+			vPreciseScreenPixel._PrinterPixelsPerInch = _PrinterPixelsPerInch;
 			return vPreciseScreenPixel;
 		}
 
