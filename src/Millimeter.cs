@@ -283,9 +283,9 @@ namespace quavono
 		public static Millimeter operator * (Millimeter aOperand1, Millimeter aOperand2)
 		{
 			Millimeter vResult = new Millimeter();
-			// Multiplies raw hundredths, so 1 mm times 1 mm stores 10000 and reads back as 100 mm.
+			// The product of hundredths is scaled back, so 1 mm times 1 mm reads back as 1 mm.
 			// Large operands overflow the int.
-			vResult._Millimeters = aOperand1._Millimeters * aOperand2._Millimeters;
+			vResult._Millimeters = aOperand1._Millimeters * aOperand2._Millimeters / Multiplier;
 			return vResult;
 		}
 
@@ -305,9 +305,9 @@ namespace quavono
 		public static Millimeter operator / (Millimeter aOperand1, Millimeter aOperand2)
 		{
 			Millimeter vResult = new Millimeter();
-			// Integer division of raw values truncates, and a zero divisor throws
-			// DivideByZeroException. For example, 3 mm divided by 2 mm stores 1 hundredth.
-			vResult._Millimeters = aOperand1._Millimeters / aOperand2._Millimeters;
+			// The quotient is kept in hundredths, and a zero divisor throws
+			// DivideByZeroException. For example, 3 mm divided by 2 mm reads back as 1.5 mm.
+			vResult._Millimeters = aOperand1._Millimeters * Multiplier / aOperand2._Millimeters;
 			return vResult;
 		}
 
