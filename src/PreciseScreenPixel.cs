@@ -284,9 +284,9 @@ namespace quavono
 		public static PreciseScreenPixel operator * (PreciseScreenPixel aOperand1, PreciseScreenPixel aOperand2)
 		{
 			PreciseScreenPixel vResult = new PreciseScreenPixel();
-			// Multiplies raw hundredths, so 1 pixel times 1 pixel stores 10000 and reads back as
-			// 100 pixels.
-			vResult._PreciseScreenPixels = aOperand1._PreciseScreenPixels * aOperand2._PreciseScreenPixels;
+			// The product of hundredths is scaled back, so 1 pixel times 1 pixel reads back as
+			// 1 pixel.
+			vResult._PreciseScreenPixels = aOperand1._PreciseScreenPixels * aOperand2._PreciseScreenPixels / Multiplier;
 			return vResult;
 		}
 
@@ -305,12 +305,11 @@ namespace quavono
 		/// </summary>
 		public static PreciseScreenPixel operator / (PreciseScreenPixel aOperand1, PreciseScreenPixel aOperand2)
 		{
-			// Unlike the other types, this quotient of raw hundredths is passed to the double
-			// constructor, which treats it as whole pixels and multiplies it by 100. For example,
-			// 300 / 200 = 1 becomes 1.00 pixel, which is stored as 100.
-			int vPreciseScreenPixels = (aOperand1._PreciseScreenPixels / aOperand2._PreciseScreenPixels);
-			// A result above about 21474836 overflows when the constructor multiplies it by 100.
-			return new PreciseScreenPixel(vPreciseScreenPixels);
+			// The quotient is kept in hundredths; for example, 300 * 100 / 200 = 150 is 1.50
+			// pixels.
+			PreciseScreenPixel vResult = new PreciseScreenPixel();
+			vResult._PreciseScreenPixels = aOperand1._PreciseScreenPixels * Multiplier / aOperand2._PreciseScreenPixels;
+			return vResult;
 		}
 
 		/// <summary>
