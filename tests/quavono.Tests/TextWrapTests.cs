@@ -28,6 +28,16 @@ namespace quavono.Tests
 		}
 
 		[Fact]
+		public void TrailingSpacesThatOverflowTheWidthWrapWithoutFailing()
+		{
+			Texter lTexter = new Texter();
+			lTexter.TextWrap = TextWrap.Word;
+			lTexter.Text = "ab" + new string(' ', 100);
+			TextModel lModel = TextWrapper.Wrap(lTexter, new System.Drawing.Size(60, 1000), 0);
+			Assert.Equal(2, lModel.Lines.Count);
+		}
+
+		[Fact]
 		public void ATextBoxPaintsItsTextAtRestWithTheWrapItIsGiven()
 		{
 			ApplicationForm lForm = new ApplicationForm();
