@@ -65,5 +65,26 @@ namespace quavono.Tests
 				lForm.WindowsForm.Close();
 			}
 		}
+
+		[Fact]
+		public void ANewRowHeightResizesTheShownMatrix()
+		{
+			ApplicationForm lForm = new ApplicationForm();
+			try
+			{
+				ListView lListView = new ListView();
+				lListView.Bounds.Size = new Size(300, 200);
+				lListView.Parent = TestForms.Layout(lForm).WorkspaceCell;
+				lListView.Model = new StockModel();
+				TestForms.Show(lForm);
+				Matrix lMatrix = lListView.Controller.Matrix;
+				lMatrix.RowHeight = 40;
+				Assert.Equal(3 * 40, lMatrix.Size.Height);
+			}
+			finally
+			{
+				lForm.WindowsForm.Close();
+			}
+		}
 	}
 }
