@@ -71,5 +71,16 @@ namespace quavono.Tests
 				lForm.WindowsForm.Close();
 			}
 		}
+
+		[Fact]
+		public void UncheckingAButtonThatIsNotCheckedLeavesTheCheckWhereItIs()
+		{
+			RadioButton[] lRadios = new RadioButton[] { new RadioButton(), new RadioButton(), new RadioButton() };
+			new RadioButtonCheckRing(lRadios);
+
+			lRadios[2].Checked = false;
+
+			Assert.Equal("x--", Checked(lRadios));
+		}
 	}
 }

@@ -100,5 +100,17 @@ namespace quavono.Tests
 			Assert.Equal(7, lPicker.CustomRowControl.Controls.Count);
 			Assert.Equal(Color.Navy, ((ColorSwatch)lPicker.CustomRowControl.Controls[0]).Color);
 		}
+
+		[Fact]
+		public void ASwatchPickedOnADropDownWithoutAnImageIsSelected()
+		{
+			ColorDropDown lDropDown = new ColorDropDown();
+			Color lSelected = Color.Empty;
+			lDropDown.ColorSelected += delegate(ColorDropDown aDropDown, Color aColor, bool aNoColor) { lSelected = aColor; };
+
+			Click(Picker(lDropDown).GreyRowControl.Controls[5]);
+
+			Assert.Equal(Color.Gray, lSelected);
+		}
 	}
 }

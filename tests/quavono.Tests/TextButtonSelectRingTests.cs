@@ -45,5 +45,19 @@ namespace quavono.Tests
 				lForm.WindowsForm.Close();
 			}
 		}
+
+		[Fact]
+		public void SettingTheSelectedButtonMovesTheSelectionOffTheDefault()
+		{
+			TextButton lDefault = new TextButton("Default"), lOther = new TextButton("Other");
+			TextButtonSelectRing lRing = new TextButtonSelectRing(lDefault, lOther);
+			int lSelected = 0;
+			lRing.TextSelected += delegate(TextButton aButton) { lSelected++; };
+
+			lRing.SelectedTextButton = lOther;
+
+			Assert.True(lOther.Selected && !lDefault.Selected);
+			Assert.Equal(1, lSelected);
+		}
 	}
 }

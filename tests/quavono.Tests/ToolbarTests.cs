@@ -66,5 +66,19 @@ namespace quavono.Tests
 			Assert.Equal(TackleBox.Colors.IconDisabled.ToArgb(), lDisabled.GetPixel(3, 3).ToArgb());
 			Assert.Equal(0, lDisabled.GetPixel(0, 0).A);
 		}
+
+		[Fact]
+		public void SettingTheSelectedToolButtonMovesTheSelectionOffTheDefault()
+		{
+			ToolButton lDefault = new ToolButton(), lOther = new ToolButton();
+			ToolButtonSelectRing lRing = new ToolButtonSelectRing(lDefault, lOther);
+			int lSelected = 0;
+			lRing.ToolSelected += delegate(ToolButton aButton) { lSelected++; };
+
+			lRing.SelectedToolButton = lOther;
+
+			Assert.True(lOther.Selected && !lDefault.Selected);
+			Assert.Equal(1, lSelected);
+		}
 	}
 }
