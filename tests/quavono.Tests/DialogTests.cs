@@ -41,5 +41,19 @@ namespace quavono.Tests
 			Assert.Equal(DialogResult.Cancel, ShowAndPlay(delegate { return new EscInstruction(); }));
 			Assert.Equal(DialogResult.OK, ShowAndPlay(delegate { return new EnterInstruction(); }));
 		}
+
+		[Fact]
+		public void SettingTheDefaultButtonTakesTheDefaultFromTheOldOne()
+		{
+			SystemButtonDefaultRing lRing = new SystemButtonDefaultRing();
+			OKButton lOK = new OKButton();
+			quavono.CancelButton lCancel = new quavono.CancelButton();
+			lRing.Add(lOK);
+			lRing.Add(lCancel);
+
+			lRing.Default = lCancel;
+
+			Assert.True(lCancel.Default && !lOK.Default);
+		}
 	}
 }
