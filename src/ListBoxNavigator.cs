@@ -76,6 +76,10 @@ namespace quavono
 				{
 					lRowIndex=0;
 				}
+				if(lRowIndex>_ListBox.Controller.Rows.Count-1)
+				{
+					lRowIndex=_ListBox.Controller.Rows.Count-1;
+				}
 				ListBoxRow lListBoxRow=_ListBox.Controller.Rows[lRowIndex];
 				_ListBox.SelectionModel.SelectedData=lListBoxRow.Data;
 			}
@@ -94,6 +98,10 @@ namespace quavono
 				// Forward by a page less one row: index 5 with 10 rows per page goes to 14,
 				// clamped to the last row.
 				lRowIndex=lRowIndex+lRowsPerPage-1;
+				if(lRowIndex<0)
+				{
+					lRowIndex=0;
+				}
 				if(lRowIndex>_ListBox.Controller.Rows.Count-1)
 				{
 					lRowIndex=_ListBox.Controller.Rows.Count-1;
