@@ -130,5 +130,29 @@ namespace quavono.Tests
 				lForm.WindowsForm.Close();
 			}
 		}
+
+		[Fact]
+		public void PagingKeysInAListShorterThanOneRowStayOnTheRows()
+		{
+			ApplicationForm lForm = new ApplicationForm();
+			try
+			{
+				ListView lListView = Show(lForm);
+				ListViewController lController = lListView.Controller;
+				// A page then holds no whole row.
+				lListView.Bounds.Height -= lController.ScrollBox.Pan.Bounds.Height - lController.Matrix.RowHeight + 4;
+				Assert.True(lController.ScrollBox.Pan.Bounds.Height < lController.Matrix.RowHeight);
+				lForm.Player.InstantPlay(new LeftMouseClickInstruction(lController.Matrix.Columns[0].Cells[0]));
+				lForm.Player.InstantPlay(new KeyClickInstruction(KeyValue.PageDown));
+				Assert.Equal(0, lController.SelectionModel.MainRow.Index);
+				lForm.Player.InstantPlay(new KeyClickInstruction(KeyValue.End));
+				lForm.Player.InstantPlay(new KeyClickInstruction(KeyValue.PageUp));
+				Assert.Equal(3, lController.SelectionModel.MainRow.Index);
+			}
+			finally
+			{
+				lForm.WindowsForm.Close();
+			}
+		}
 	}
 }
