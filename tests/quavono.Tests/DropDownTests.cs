@@ -85,5 +85,39 @@ namespace quavono.Tests
 				lForm.WindowsForm.Close();
 			}
 		}
+
+		[Fact]
+		public void TextBoxDropDownPartsFollowANewSizeAndTheAutoHeightOfANewFont()
+		{
+			ApplicationForm lForm = new ApplicationForm();
+			try
+			{
+				Ancone lLayout = GridBagLayouts.Ancone;
+				lForm.ControlOverlay = lLayout;
+				TextBoxDropDown lDropDown = new TextBoxDropDown();
+				lDropDown.Bounds.Location = new Point(20, 20);
+				lDropDown.Parent = lLayout.WorkspaceCell;
+				Show(lForm);
+				TextBox lTextBox = lDropDown.Controller.TextBox;
+				DropDownButton lButton = lDropDown.Controller.DropDownButton;
+
+				// Auto height is on by default: a larger font makes every part taller.
+				int lHeight = lDropDown.Bounds.Height;
+				lDropDown.Font = new Font(lDropDown.Font.FontFamily, lDropDown.Font.Size * 3);
+				Assert.True(lDropDown.Bounds.Height > lHeight);
+				Assert.Equal(lDropDown.Bounds.Height, lTextBox.Bounds.Height);
+				Assert.Equal(lDropDown.Bounds.Height, lButton.Bounds.Height);
+
+				lDropDown.AutoSize.Height = false;
+				lDropDown.Bounds.Size = new Size(lDropDown.Bounds.Width + 40, lDropDown.Bounds.Height + 10);
+				Assert.Equal(lDropDown.Bounds.Height, lTextBox.Bounds.Height);
+				Assert.Equal(lDropDown.Bounds.Height, lButton.Bounds.Height);
+				Assert.Equal(lDropDown.Bounds.Width, lButton.Bounds.Right);
+			}
+			finally
+			{
+				lForm.WindowsForm.Close();
+			}
+		}
 	}
 }
