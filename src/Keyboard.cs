@@ -175,7 +175,7 @@ namespace quavono
 		/// Drops the three modifiers from the held set without raising release events, used when
 		/// unhooking so stale modifiers do not carry over.
 		/// </summary>
-		private void ClearModifierKeyss()
+		private void ClearModifierKeys()
 		{
 			if ( _KeysDown.Contains( _Ctrl ) )
 			{
@@ -626,7 +626,7 @@ namespace quavono
 					_WindowsControl.KeyDown -= new KeyEventHandler( WindowsControlKeyDownHandler );
 					_WindowsControl.KeyUp -= new KeyEventHandler( WindowsControlKeyUpHandler );
 					_WindowsControl.KeyPress-=new KeyPressEventHandler(WindowsControlKeyPressHandler);
-					ClearModifierKeyss();
+					ClearModifierKeys();
 				}
 				_WindowsControl = value; 
 				if ( _WindowsControl != null )

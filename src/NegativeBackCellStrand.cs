@@ -89,8 +89,8 @@ namespace quavono {
 				NegativeAtomSizerCollection lActiveSizers;
 				if (this._ModifiedSizers.Count > 0){
 					lActiveSizers = this._GearBox.Sizers.Clone();
-					NegativeAtomSizerCollection lQSazis = this._ModifiedSizers.Clone();
-					foreach (NegativeAtomSizer lSizer in lQSazis){
+					NegativeAtomSizerCollection lModifiedSizers = this._ModifiedSizers.Clone();
+					foreach (NegativeAtomSizer lSizer in lModifiedSizers){
 						lSizer.Squeeze(lD);
 						// Here absorbed amounts are added rather than subtracted, which assumes a
 						// negative sizer reports its AbsorbedDelta with the opposite sign.

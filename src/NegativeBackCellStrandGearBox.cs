@@ -336,9 +336,9 @@ namespace quavono {
 			if (this._CellStrand.SizeDimension == aAtomDimension) {
 				if (this._CellStrand.UseConstraints) {
 					//HighConstraint per AtomSizer needs to be reset
-					NegativeAtomSizer lMastegGear = this._MasterGears[aCell];
+					NegativeAtomSizer lMasterGear = this._MasterGears[aCell];
 					// The inflated master is capped at its new size.
-					lMastegGear.HighConstraint = lMastegGear.Atom.Value;
+					lMasterGear.HighConstraint = lMasterGear.Atom.Value;
 				}
 			}
 		}

@@ -197,15 +197,15 @@ namespace quavono
 
 			public int IndexOf(Type aControlType)
 			{
-				PainterRegistration foundRegistation = null;
+				PainterRegistration foundRegistration = null;
 				PainterRegistration lRegistration;
 				int lGeneralizedIndex = -1;
 				int index = 0;
-				while(foundRegistation == null && index < Count)
+				while(foundRegistration == null && index < Count)
 				{
 					lRegistration = this[index];
 					if (lRegistration.ControlType == aControlType)
-						foundRegistation = lRegistration;
+						foundRegistration = lRegistration;
 					else
 					{
 						//Determine if lRegistration.ControlType is super class of aControlType.
@@ -214,12 +214,12 @@ namespace quavono
 						index++;
 					}
 				}
-				if (foundRegistation == null && lGeneralizedIndex != -1)
+				if (foundRegistration == null && lGeneralizedIndex != -1)
 				{
 					index = lGeneralizedIndex;
-					foundRegistation = this[lGeneralizedIndex];
+					foundRegistration = this[lGeneralizedIndex];
 				}
-				return foundRegistation != null ? index : -1;
+				return foundRegistration != null ? index : -1;
 			}
 
 			public int IndexOfExactControl(Type aControlType)

@@ -100,10 +100,10 @@ namespace quavono {
 				PositiveAtomSizerCollection lActiveSizers;
 				if (this._ModifiedSizers.Count > 0){
 					lActiveSizers = this._GearBox.Sizers.Clone();
-					PositiveAtomSizerCollection lQSazis = this._ModifiedSizers.Clone();
+					PositiveAtomSizerCollection lModifiedSizers = this._ModifiedSizers.Clone();
 					// This loops over a copy, because the loop body removes items from
 					// _ModifiedSizers.
-					foreach (PositiveAtomSizer lSizer in lQSazis){
+					foreach (PositiveAtomSizer lSizer in lModifiedSizers){
 						lSizer.Squeeze(lD);
 						// Whatever a sizer absorbs is taken off the remainder. For example, a
 						// delta of 10 with 4 absorbed leaves 6 for the next sizer.

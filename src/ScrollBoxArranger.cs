@@ -92,7 +92,7 @@ namespace quavono
 		/// Both bars are reset first, so a bar that is no longer needed ends up hidden and
 		/// disabled.
 		/// </summary>
-		private void SetScrollBarVisbility(Size aVirtualSize) {
+		private void SetScrollBarVisibility(Size aVirtualSize) {
 
 			_HorizontalScrollBar.Visible = false;
 			_HorizontalScrollBar.Enabled = false;
@@ -161,7 +161,7 @@ namespace quavono
 			_VerticalScrollBar.VirtualScrollPosition = 0;
 
 			// Visibility comes first because positioning and the pan size both read it.
-			SetScrollBarVisbility(aVirtualSize);
+			SetScrollBarVisibility(aVirtualSize);
 
 			CalculateEffectiveBorderThickness();
 
@@ -184,7 +184,7 @@ namespace quavono
 			_HorizontalScrollBarOffset = 0;
 			_VerticalScrollBarOffset = 0;
 
-			SetScrollBarVisbility(aVirtualSize);
+			SetScrollBarVisibility(aVirtualSize);
 
 			CalculateEffectiveBorderThickness();
 
@@ -209,7 +209,7 @@ namespace quavono
 			_HorizontalScrollBarOffset = aHorizontalOffset;
 			_VerticalScrollBarOffset = aVerticalOffset;
 
-			SetScrollBarVisbility(aVirtualSize);
+			SetScrollBarVisibility(aVirtualSize);
 
 			CalculateEffectiveBorderThickness();
 
@@ -230,7 +230,7 @@ namespace quavono
 		/// </summary>
 		public void Arrange() {
 
-			SetScrollBarVisbility(_VirtualSize);
+			SetScrollBarVisibility(_VirtualSize);
 
 			CalculateEffectiveBorderThickness();
 
@@ -249,7 +249,7 @@ namespace quavono
 
 			_VirtualSize = aSize;
 
-			SetScrollBarVisbility(aSize);
+			SetScrollBarVisibility(aSize);
 
 			CalculateEffectiveBorderThickness();
 
