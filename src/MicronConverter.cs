@@ -39,10 +39,10 @@ namespace quavono {
     }
     public static double ToPreciseScreenPixels(int aMicrons) {
       // Unlike the other conversions, this one is not rounded.
-      return aMicrons / 1000d * InchPerMM * 96;
+      return aMicrons / 1000d * InchPerMM * ScreenPixelsPerInch;
     }
     public static int ToScreenPixels(int aMicrons) {
-      return (int)Math.Round(aMicrons / 1000d * InchPerMM * 96, 0);
+      return (int)Math.Round(aMicrons / 1000d * InchPerMM * ScreenPixelsPerInch, 0);
     }
     public static int ToPrinterPixels(int aMicrons, int aPrinterPixelsPerInch) {
       // For example, 25400 microns at 300 pixels per inch gives 300.
