@@ -8,7 +8,7 @@ namespace quavono
 	/// </summary>
 	public class MenuItemCheckRing
 	{
-		private MenuItemCollection _MenuItem;
+		private MenuItemCollection _MenuItems;
 		private MenuItem _Default;
 		private MenuItemCheckedChangedDelegate _CheckedDelegate;
 		/// <summary>
@@ -19,12 +19,12 @@ namespace quavono
 
 		public MenuItemCheckRing()
 		{
-			_MenuItem = new MenuItemCollection();
+			_MenuItems = new MenuItemCollection();
 		}
 
 		public MenuItemCheckRing(params MenuItem[] aMenuItem)
 		{
-			_MenuItem = new MenuItemCollection();
+			_MenuItems = new MenuItemCollection();
 			foreach (MenuItem vMenuItem in aMenuItem)
 			{
 				Add(vMenuItem);
@@ -47,7 +47,7 @@ namespace quavono
 			_CheckChanging = true;
 			try
 			{
-				foreach (MenuItem vMenuItem in _MenuItem)
+				foreach (MenuItem vMenuItem in _MenuItems)
 				{
 					if (vMenuItem != aChecked && vMenuItem.Checked)
 					{
@@ -63,7 +63,7 @@ namespace quavono
 
 		public void Add(MenuItem aMenuItem)
 		{
-			_MenuItem.Add(aMenuItem);
+			_MenuItems.Add(aMenuItem);
 
 			// New items start unchecked; only the first one added becomes default and is checked.
 			aMenuItem.Checked = false;
@@ -77,7 +77,7 @@ namespace quavono
 
 		public void Remove(MenuItem aMenuItem)
 		{
-			_MenuItem.Remove(aMenuItem);
+			_MenuItems.Remove(aMenuItem);
 
 			aMenuItem.CheckedChanged -= new MenuItemCheckedChangedDelegate(MenuItemCheckedChangedHandler);
 			// A removed default is replaced by the first item left, or null when the ring is
@@ -85,9 +85,9 @@ namespace quavono
 			if (aMenuItem == _Default) 
 			{
 				_Default = null;
-				if (_MenuItem.Count > 0) 
+				if (_MenuItems.Count > 0) 
 				{
-					_Default = _MenuItem[0];
+					_Default = _MenuItems[0];
 				}
 			}
 			// If the removed item was checked, the default is checked so the group keeps a checked
