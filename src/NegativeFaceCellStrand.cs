@@ -59,8 +59,7 @@ namespace quavono {
 			this.SizeAtoms.Add(this._SizeAtom);
 			this._SizeAtom.AddListener(this);
 
-			// Index 0 is used as the sizer index, since the strand holds just
-			// one cell.
+			// Index 0 is used as the sizer index, since the strand holds just one cell.
 			this._AtomSizer = new NegativeAtomSizer(this._FaceCell,0,aCellBoundsModel,this._SizeAtom,this._LocationAtom);
 			this._AtomSizer.Initialize(this.Cells,this.LocationDimension);
 		}
