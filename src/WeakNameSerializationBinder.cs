@@ -114,6 +114,15 @@ namespace quavono
         if ( type == null )
           throw new Exception(this.GetType().FullName + ".BindToType(): " + string.Format("Cannot type {0} in assembly {1}", aTypeName, aAssemblyName));
 
+        // Of the framework's own types only plain data is read: values, strings and the
+        // collections. A file cannot make the reader build any other framework object.
+        Type lElementType = type;
+        while (lElementType.IsArray) { lElementType = lElementType.GetElementType(); }
+        if ((lElementType.Assembly == typeof(object).Assembly || lElementType.Assembly.GlobalAssemblyCache)
+          && !lElementType.IsValueType && lElementType != typeof(string) && lElementType.Namespace != "System.Collections"
+          && lElementType.Namespace != "System.Collections.Generic" && lElementType.Namespace != "System.Collections.Specialized")
+          throw new Exception(this.GetType().FullName + ".BindToType(): " + string.Format("Type {0} is not read from a file", aTypeName));
+
         return type;
       }
   }

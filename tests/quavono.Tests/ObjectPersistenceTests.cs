@@ -56,5 +56,14 @@ namespace quavono.Tests
 			// The shared entry is written once, under the log.
 			Assert.Single(Array.FindAll(lLines, delegate(string aLine) { return aLine.Trim() == "_Summary = Count: 5 does not match 6"; }));
 		}
+
+		[Fact]
+		public void AFileHoldingAFrameworkObjectThatIsNotPlainDataIsNotRead()
+		{
+			MemoryStream lStream = new MemoryStream();
+			ObjectPersistence.Write(new System.Text.StringBuilder("weekly"), lStream, PersistenceFormat.Binary);
+			lStream.Position = 0;
+			Assert.ThrowsAny<Exception>(() => ObjectPersistence.Read(lStream, PersistenceFormat.Binary));
+		}
 	}
 }
