@@ -79,9 +79,6 @@ namespace quavono
             {
                 c.Changed -= new ControlChangedDelegate(ControlChangedHandler);
             }
-            // Off() forgets every control, so a later On() watches nothing until controls are
-            // added again.
-            _Controls.Clear();
         }
 
         protected void TriggerChanged()

@@ -16,5 +16,23 @@ namespace quavono.Tests
 			lBounds.Width = 30;
 			Assert.Equal(30, lBounds.Width);
 		}
+
+		[Fact]
+		public void AChangeSensorTurnedOffAndOnAgainStillSeesItsControlsChange()
+		{
+			Container lContainer = new Container();
+			ControlCollection lControls = new ControlCollection();
+			lControls.Add(lContainer);
+			ChangeSensor lSensor = new ChangeSensor(lControls);
+			int lChanges = 0;
+			lSensor.Changed += delegate { lChanges++; };
+			lSensor.On();
+			lSensor.Off();
+			lContainer.Bounds.Width = 20;
+			Assert.Equal(0, lChanges);
+			lSensor.On();
+			lContainer.Bounds.Width = 30;
+			Assert.Equal(1, lChanges);
+		}
 	}
 }
