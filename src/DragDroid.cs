@@ -138,6 +138,7 @@ namespace quavono
 			if(aFace == null) {
 				throw (new Exception(GetType().FullName + "SetFace(): aFace is null."));
 			}
+			_Faces.Push(_Face);
 			_Face = aFace;
 		}
 

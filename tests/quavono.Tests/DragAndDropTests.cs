@@ -90,5 +90,31 @@ namespace quavono.Tests
 				lForm.WindowsForm.Close();
 			}
 		}
+
+		[Fact]
+		public void ClearingAFaceSetBeforeTheDragPutsTheEarlierFaceOnTheOverlay()
+		{
+			ApplicationForm lForm = new ApplicationForm();
+			try
+			{
+				TestForms.Layout(lForm);
+				TestForms.Show(lForm);
+				DragDroid lDroid = new DragDroid();
+				Container lFirst = lDroid.Face;
+				Container lSecond = new Container();
+				lDroid.SetFace(lSecond);
+				lForm.DragOverlay.Controller.Start(lDroid);
+				Assert.Same(lForm.DragOverlay, lSecond.Parent);
+
+				lDroid.ClearFace();
+				Assert.Same(lFirst, lDroid.Face);
+				Assert.Same(lForm.DragOverlay, lFirst.Parent);
+				Assert.Null(lSecond.Parent);
+			}
+			finally
+			{
+				lForm.WindowsForm.Close();
+			}
+		}
 	}
 }
