@@ -266,6 +266,7 @@ namespace quavono
 		#region Private Fields
 		Keyboard _Keyboard;
 		MenuAltKeyTriggerActivatedDelegate _ActivatedDelegate;
+		bool _Combined;
 		#endregion
 
 		#region Construction
@@ -273,17 +274,34 @@ namespace quavono
 		{
 			_Keyboard = aKeyboard;
 			_Keyboard.Alt.KeyUp += new KeyUpDelegate(AltKeyUpHandler);
+			_Keyboard.KeyDown += new KeyDownDelegate(KeyDownHandler);
 		}
 		#endregion
 
 		#region Keyboard
 		/// <summary>
-		/// Fires only when Alt is released with no other key down. An Alt press that was part of a
-		/// combination therefore does not activate the menu.
+		/// An Alt press is part of a combination when another key is held as Alt goes down or goes
+		/// down while Alt is held.
+		/// </summary>
+		void KeyDownHandler(Key aKey)
+		{
+			if (aKey == _Keyboard.Alt)
+			{
+				_Combined = _Keyboard.KeysDown.Count > 1;
+			}
+			else if (_Keyboard.Alt.IsDown)
+			{
+				_Combined = true;
+			}
+		}
+
+		/// <summary>
+		/// Fires only when Alt is released with no other key down and no other key pressed with it.
+		/// An Alt press that was part of a combination therefore does not activate the menu.
 		/// </summary>
 		void AltKeyUpHandler(Key aKey)
 		{
-			if (_Keyboard.KeysDown.Count == 0)
+			if (_Keyboard.KeysDown.Count == 0 && !_Combined)
 			{
 				TriggerActivated();
 			}
@@ -294,6 +312,7 @@ namespace quavono
 		public void Off()
 		{
 			_Keyboard.Alt.KeyUp -= new KeyUpDelegate(AltKeyUpHandler);
+			_Keyboard.KeyDown -= new KeyDownDelegate(KeyDownHandler);
 		}
 		#endregion
 

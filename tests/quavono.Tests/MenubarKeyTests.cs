@@ -36,6 +36,10 @@ namespace quavono.Tests
 				MenuButton lFileButton = lForm.Menubar.MenuButtons[0];
 				MenuButton lEditButton = lForm.Menubar.MenuButtons[1];
 
+				// Alt pressed with a letter, the letter let go first, leaves the bar alone.
+				lForm.Player.InstantPlay(new KeyClickInstruction(KeyValue.Alt, KeyValue.X));
+				Assert.False(lBar.HasNavigationFocus);
+
 				// Alt enters the bar on File; Right and Left move the hot button.
 				Play(lForm, KeyValue.Alt);
 				Assert.True(lBar.HasNavigationFocus);
