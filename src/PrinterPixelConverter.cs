@@ -34,10 +34,9 @@ namespace quavono {
     public static double ToPoints(int aPrinterPixels, int aPrinterPixelsPerInch) {
       return Math.Round((double)aPrinterPixels / (double)aPrinterPixelsPerInch * PointsPerInch, TypographicPointPrecision);
     }
-    public static int ToPreciseScreenPixels(int aPrinterPixels, int aPrinterPixelsPerInch) {
-      // The result is rounded to a whole number even though the name says precise. For example,
-      // 300 pixels at 300 per inch gives 96.
-      return (int)Math.Round((double)aPrinterPixels / (double)aPrinterPixelsPerInch * ScreenPixelsPerInch);
+    public static double ToPreciseScreenPixels(int aPrinterPixels, int aPrinterPixelsPerInch) {
+      // For example, 1 pixel at 300 per inch gives 0.32.
+      return Math.Round((double)aPrinterPixels / (double)aPrinterPixelsPerInch * ScreenPixelsPerInch, PrecisePrinterPixelPrecision);
     }
     public static int ToMicrons(int aPrinterPixels, int aPrinterPixelsPerInch) {
       // For example, 600 pixels at 600 per inch gives 25400 microns.

@@ -21,5 +21,11 @@ namespace quavono.Tests
 			lInch.PrinterPixelsPerInch = 600;
 			Assert.Equal(600, lInch.Clone().InPrinterPixels);
 		}
+
+		[Fact]
+		public void APrinterPixelInPreciseScreenPixelsKeepsItsFraction()
+		{
+			Assert.Equal(0.32, new PrinterPixel(1, 300).InPreciseScreenPixels);
+		}
 	}
 }
