@@ -54,8 +54,9 @@ namespace quavono
 			_RightResizeBorder = (NullDivider) _WorkspaceCell.Divide("RightResizeBorder", typeof(NullDivider), CellSide.Right, 0, WidthHardness.Hard, HeightHardness.Hard);
 			_BottomResizeBorder = (NullDivider) _WorkspaceCell.Divide("BottomResizeBorder", typeof(NullDivider), CellSide.Bottom, 0, WidthHardness.Hard, HeightHardness.Hard);
 			
-			// Only the workspace is added here; the borders arrive through the Divided event that
-			// AddCell subscribes to.
+			// Only the workspace is added here; the borders are divided off before AddCell
+			// subscribes to Divided, so they stay out of the cells and reach the resize controller
+			// directly in Initialize.
 			AddCell(_WorkspaceCell);
 		}
 		
